@@ -676,7 +676,7 @@ namespace ValreVex.AutoLoadPlus
         [ToolBarHandler("PlusXDevices")]
         public void HandlePlusXDevices(object sender, ToolClickEventArgs e)
         {
-            MyForm.ShowSettingsDialog<PlusXDevices, ArcPlusUnit>();
+            MyForm.ShowSettingsDialog<Dialogs.Settings.PlusXDevices, ArcPlusUnit>();
         }
 
         /// <summary>

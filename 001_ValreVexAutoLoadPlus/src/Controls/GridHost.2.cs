@@ -258,7 +258,7 @@ namespace ValreVex.AutoLoadPlus.Controls
         {
             // A checkbox change commits at once, because otherwise it would only be applied when
             // the cell loses focus.
-            if (e.Cell.StyleResolved == ColumnStyle.CheckBox)
+            if (e.Cell.StyleResolved == Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox)
             {
                 grdChannels.UpdateData();
             }

@@ -188,8 +188,8 @@ namespace ValreVex.AutoLoadPlus.Macros
             }
 
             // This restores the old position, not the old macro. If filtering changed which macros
-            // are listed, this index may now hold a different one.
-            lstMacros.SelectedIndex = index;
+            // are listed, this index may now hold a different one, or be the last one.
+            lstMacros.SelectedIndex = Math.Min(index, lstMacros.Items.Count - 1);
             m_ignoreSelectionChange = false;
         }
 
@@ -228,7 +228,7 @@ namespace ValreVex.AutoLoadPlus.Macros
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
                         string context = String.Format("{0} Macro #{1}: \"{2}\"", MyUnit,
-                            m_selectedMacro.MacroNumber, m_selectedMacroSettings.Name);
+                            m_selectedMacro.MacroNumber + 1, m_selectedMacroSettings.Name);
                         MacroPrinter.Print(dlg.PrinterSettings, mcvMacro.GetMacroLineText(), context);
                     }
                 }

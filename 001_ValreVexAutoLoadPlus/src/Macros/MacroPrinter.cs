@@ -69,15 +69,14 @@ namespace ValreVex.AutoLoadPlus.Macros
 			///Write the header on the first page.
 			if (s_firstPage)
 			{
-				// The header and the blank line after it take two line heights, but linesToPrint
-				// is not reduced for them.
+				// The header and the blank line after it take two line heights.
 				e.Graphics.DrawString(s_header, s_font, Brushes.Black, e.MarginBounds.Left, y);
 				y += s_font.GetHeight(e.Graphics) * 2;
+				linesToPrint -= 2;
 			}
 			///For the appropriate number of lines, write the macro lines
-			for(int i = 0; i < linesToPrint; i++)
+			for(int i = 0; i < linesToPrint && s_lineNumber < s_lines.Count; i++)
 			{
-				// An empty line list makes this index out of range on the first page.
 				e.Graphics.DrawString(s_lines[s_lineNumber], s_font, Brushes.Black, e.MarginBounds.Left, y);
 				y += s_font.GetHeight(e.Graphics);
 				// The increment happens before the comparison, so lastPage becomes true right

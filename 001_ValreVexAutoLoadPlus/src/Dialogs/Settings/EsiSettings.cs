@@ -9,6 +9,7 @@ using ValreVex.RemoteControls.ArcPlus.Esi;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = System.Windows.Forms.ColumnStyle;
 
 namespace ValreVex.AutoLoadPlus.Dialogs.Settings
 {

@@ -66,7 +66,7 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
         private void btnEdit_Click(object sender, System.EventArgs e)
         {
             using (ValreVex.RemoteControls.ArcPlus.Esi.EsiPhraseEditor frmEdit =
-                new ValreVex.RemoteControls.ArcPlus.Esi.EsiPhraseEditor(4, "Phrase"))
+                new ValreVex.RemoteControls.ArcPlus.Esi.EsiPhraseEditor(4, "Phrase", m_phrase))
             {
                 // On Cancel, both m_phrase and the shown text stay unchanged.
                 if (frmEdit.ShowDialog(this) == DialogResult.OK)
