@@ -35,6 +35,7 @@ namespace ValreVex.AutoLoadPlus
             grdHost.MainForm = this;
             m_toolbarHandler = new MainToolbarHandler(this, utmMain);
             m_networkManager.Changed += networkManager_Changed;
+            grdHost.LoadSettings(null);
             ToggleToolbar();
         }
 

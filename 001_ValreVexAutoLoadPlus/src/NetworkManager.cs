@@ -113,10 +113,16 @@ namespace ValreVex.AutoLoadPlus
         #region Connections
 
         /// <summary>
-        /// Connects to the network through one of its sites, with the network's password.
+        /// Connects to a network through one of its sites, with the network's password, in place of the sites
+        /// held before (none of which is connected).
         /// </summary>
         public ArcSite Connect(string host, int port, string password)
         {
+            foreach (ArcSite site in Sites.ToList())
+            {
+                RemoveSite(site.ArcPlus);
+            }
+
             m_network.Password = password;
             return AddSite(host, port);
         }

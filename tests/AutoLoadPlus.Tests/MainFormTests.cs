@@ -71,7 +71,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void DisconnectWithPendingChangesAsksAndCancelKeepsTheConnection()
+        public void DisconnectWithPendingChangesAsksAndConnectReplacesTheSites()
         {
             using (TestDevice device = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(device))
@@ -83,6 +83,15 @@ namespace ValreVex.AutoLoadPlus.Tests
                 TestSupport.WithModal(() => TestSupport.ClickTool(form, "DisconnectAllSites"), box => TestSupport.ClickButton(box, "No"));
                 Assert.False(form.NetworkManager.CanDisconnect);
                 Assert.False(form.NetworkManager.ChangesPending);
+
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "Connect"), dialog =>
+                {
+                    TestSupport.Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
+                    TestSupport.Find<NumericUpDown>(dialog, "nudPort").Value = device.Port;
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                Assert.Single(form.NetworkManager.SiteList);
+                Assert.Single(TestSupport.Find<TreeView>(form, "tvwSites").Nodes);
             }
         }
 

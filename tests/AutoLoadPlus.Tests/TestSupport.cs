@@ -7,6 +7,9 @@ using ArcPlusDevice;
 using ValreVex.RemoteControls.ArcPlus;
 using Xunit;
 
+// The tests drive forms and answer modal dialogs found among the open forms, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValreVex.AutoLoadPlus.Tests
 {
     /// <summary>
@@ -63,6 +66,8 @@ namespace ValreVex.AutoLoadPlus.Tests
         static TestSupport()
         {
             Program.Initialize();
+            // Mono's file dialogs start in the desktop folder and refuse any file while it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
         /// <summary>

@@ -99,6 +99,12 @@ namespace ValreVex.AutoLoadPlus.Controls
                     grdChannels.DisplayLayout.Bands["Band 0"].Columns["RaiseLabel"].MaxLength = 24;
                     grdChannels.DisplayLayout.Bands["Band 0"].Columns["LowerLabel"].MaxLength = 24;
                 }
+                else
+                {
+                    grdChannels.DisplayLayout.Bands["Band 0"].Columns["MeterLabel"].MaxLength = 8;
+                    grdChannels.DisplayLayout.Bands["Band 0"].Columns["RaiseLabel"].MaxLength = 12;
+                    grdChannels.DisplayLayout.Bands["Band 0"].Columns["LowerLabel"].MaxLength = 12;
+                }
             }
 
             // These firmware checks run after the per-tab loop, so they hide the columns even on

@@ -1,4 +1,3 @@
-using System;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using ValreVex.RemoteControls.ArcPlus;

@@ -88,6 +88,9 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             dgvWords.ContextMenuStrip = cms;
 
             dgvWords.EditMode = DataGridViewEditMode.EditProgrammatically;
+            // Mono's grid also starts an edit on a click of the selected cell, so the grid stays read-only
+            // except while Rename edits.
+            dgvWords.ReadOnly = true;
             dgvWords.AllowUserToAddRows = false;
             dgvWords.AllowUserToDeleteRows = false;
 
@@ -183,6 +186,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
                 case "Rename":
                     origName = (string)selectedCell.Value;
                     this.dgvWords.CurrentCell = selectedCell;
+                    this.dgvWords.ReadOnly = false;
                     this.dgvWords.BeginEdit(true);
                     return;
                 case "Update":
@@ -204,6 +208,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
      
         private void dgvWords_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            dgvWords.ReadOnly = true;
             DataGridViewCell selectedCell = dgvWords.Rows[e.RowIndex].Cells[e.ColumnIndex];
             try
             {

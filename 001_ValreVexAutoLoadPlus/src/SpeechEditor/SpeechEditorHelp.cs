@@ -29,6 +29,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             this.txtHelp.Name = "txtHelp";
             this.txtHelp.ReadOnly = true;
             this.txtHelp.ScrollBars = ScrollBars.Vertical;
+            this.txtHelp.TabStop = false;
             this.txtHelp.Size = new Size(400, 200);
             this.txtHelp.Text = "The speech editor edits the custom words an ArC Plus can speak.\r\n\r\n"
                 + "Download reads the custom vocabulary of a connected ArC Plus (from the copy kept on this "

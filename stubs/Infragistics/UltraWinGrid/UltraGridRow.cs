@@ -85,11 +85,6 @@ namespace Infragistics.Win.UltraWinGrid
             get { return m_grid; }
         }
 
-        public object GetCellValue(string columnKey)
-        {
-            return DataRow[columnKey];
-        }
-
         /// <summary>
         /// Makes this row the active row, with its first shown cell current.
         /// </summary>

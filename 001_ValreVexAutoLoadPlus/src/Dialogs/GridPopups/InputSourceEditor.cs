@@ -108,7 +108,12 @@ namespace ValreVex.AutoLoadPlus.Dialogs.GridPopups
             this.chkReset.AutoSize = true;
             this.chkReset.Location = new Point(90, 120);
             this.chkReset.Name = "chkReset";
-            this.chkReset.Text = "Return the channel to its default settings";
+            this.chkReset.Text = "Reset the channel to its defaults";
+            // 
+            // btnOK, btnCancel
+            // 
+            this.btnOK.Location = new Point(154, 150);
+            this.btnCancel.Location = new Point(235, 150);
             // 
             // InputSourceEditor
             // 

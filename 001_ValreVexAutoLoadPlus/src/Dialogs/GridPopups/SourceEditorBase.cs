@@ -165,7 +165,6 @@ namespace ValreVex.AutoLoadPlus.Dialogs.GridPopups
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnOK.Location = new Point(154, 100);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 23);
@@ -174,7 +173,6 @@ namespace ValreVex.AutoLoadPlus.Dialogs.GridPopups
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new Point(235, 100);
             this.btnCancel.Name = "btnCancel";

@@ -310,9 +310,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
             using (SnmpDeviceEditor editor = new SnmpDeviceEditor(MainForm.SnmpDeviceToMib))
             {
                 var listItem = (SnmpDeviceListItem)lvwDevices.SelectedItems[0];
-                // The list position is passed to the editor, and this position can differ from the
-                // item's DeviceIndex.
-                editor.LoadSettings(listItem, m_unit.Alias, lvwDevices.SelectedIndices[0]);
+                editor.LoadSettings(listItem, m_unit.Alias, listItem.DeviceIndex);
                 if (editor.ShowDialog(this) == DialogResult.OK)
                 {
                     editor.SaveSettings(listItem, m_unit.Alias);

@@ -81,7 +81,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
 
         /// <summary>
         /// A Device of 255 marks an unused slot, so those slots get no list item. Each item gets
-        /// the lowest free index across all items of both types, assigned in load order.
+        /// the lowest index free among the items of its type, assigned in load order.
         /// </summary>
         public void LoadSettings(ArcPlusUnit unit, NetworkManager networkManager)
         {
@@ -92,7 +92,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
             {
                 if (trap.Device != 255)
                 {
-                    lvwDevices.Items.Add(new SnmpTrapListItem(trap, m_unit, GetNextFreeListViewIndex()));
+                    lvwDevices.Items.Add(new SnmpTrapListItem(trap, m_unit, GetNextFreeListViewIndex(SnmpTrapDialog.SnmpTrapType.v1Trap)));
                 }
             }
 
@@ -101,9 +101,11 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
                 if (trap.Device != 255)
                 {
 
-                    lvwDevices.Items.Add(new SnmpTrapListItem(trap, m_unit, GetNextFreeListViewIndex()));
+                    lvwDevices.Items.Add(new SnmpTrapListItem(trap, m_unit, GetNextFreeListViewIndex(SnmpTrapDialog.SnmpTrapType.v2Trap)));
                 }
             }
+
+            ToggleToolbar();
         }
 
         /// <summary>
@@ -173,16 +175,17 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
         }
 
         /// <summary>
-        /// Returns the lowest index no item uses yet. For example, item indexes 0, 1 and 3 give 2.
+        /// Returns the lowest index no item of the type uses yet. For example, item indexes 0, 1 and 3 give 2.
         /// An empty list gives 0, and 0..n-1 all used gives n. Sorting is required because the scan
         /// stops at the first gap.
         /// </summary>
-        private int GetNextFreeListViewIndex()
+        private int GetNextFreeListViewIndex(SnmpTrapDialog.SnmpTrapType trapType)
         {
             List<int> indexes = new List<int>();
             foreach (SnmpTrapListItem item in lvwDevices.Items)
             {
-                indexes.Add(item.Index);
+                if (item.TrapType == trapType)
+                    indexes.Add(item.Index);
             }
             indexes.Sort();
 

@@ -22,6 +22,10 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
         /// </summary>
         public const int FirstCustomIndex = 1024;
 
+        private const string ProjectFilter = "Custom vocabulary (" + SpeechTransferBase.CustomVocabXmlFile + ")|" + SpeechTransferBase.CustomVocabXmlFile;
+
+        private const string WavFilter = "Wave files (*.wav)|*.wav";
+
         private SoundPlayer m_player;
 
         public Project()
@@ -46,6 +50,9 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
         /// </summary>
         public SortedDictionary<int, Recording> index { get; private set; }
 
+        /// <summary>
+        /// Reads, adds and compacts recordings in the data file.
+        /// </summary>
         public SpeechData data { get; private set; }
 
         /// <summary>
@@ -68,7 +75,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Filter = "Custom vocabulary (" + SpeechTransferBase.CustomVocabXmlFile + ")|" + SpeechTransferBase.CustomVocabXmlFile;
+                dialog.Filter = ProjectFilter;
                 return dialog.ShowDialog() == DialogResult.OK && Open(Path.GetDirectoryName(dialog.FileName));
             }
         }
@@ -111,7 +118,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
         {
             using (SaveFileDialog dialog = new SaveFileDialog())
             {
-                dialog.Filter = "Custom vocabulary (" + SpeechTransferBase.CustomVocabXmlFile + ")|" + SpeechTransferBase.CustomVocabXmlFile;
+                dialog.Filter = ProjectFilter;
                 dialog.FileName = SpeechTransferBase.CustomVocabXmlFile;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -177,7 +184,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Filter = "Wave files (*.wav)|*.wav";
+                dialog.Filter = WavFilter;
                 return dialog.ShowDialog() == DialogResult.OK && Add(dialog.FileName);
             }
         }
@@ -217,7 +224,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor.Models
             Vocab entry = Find(word);
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Filter = "Wave files (*.wav)|*.wav";
+                dialog.Filter = WavFilter;
                 if (entry == null || entry.Index < FirstCustomIndex || dialog.ShowDialog() != DialogResult.OK)
                 {
                     return;

@@ -4,7 +4,7 @@
 // ("SerialNumber", "FirmwareVersion", "ChannelCount", "EsiInstalled", and "IiuInstalled.<n>" per
 // PlusBus IIU of 16 inputs), "Alias", "UnitName", "EsiSiteLabel", "FrontPanelLedMode",
 // "CustomVocabSignature"; per channel "HiddenChannel.<channel>". Channels and slot tables: see
-// Channels.cs, Lists.cs, Snmp.cs.
+// Channels.cs, Lists.cs, Snmp.cs, UnitSettings.cs.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

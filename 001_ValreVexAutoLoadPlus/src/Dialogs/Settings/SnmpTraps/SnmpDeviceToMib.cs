@@ -32,6 +32,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
         public void SetFolder(string PathName)
         {
             m_Path = PathName;
+            m_dict.Clear();
             string[] lines = new string[0];
             try
             {
