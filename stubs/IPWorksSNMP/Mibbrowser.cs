@@ -2,7 +2,7 @@
 //   Node assignments  name OBJECT IDENTIFIER ::= { parent 3 }  (also OBJECT-TYPE, OBJECT-IDENTITY,
 //   MODULE-IDENTITY, NOTIFICATION-TYPE, OBJECT-GROUP, NOTIFICATION-GROUP, MODULE-COMPLIANCE,
 //   AGENT-CAPABILITIES; named arcs such as { iso org(3) dod(6) 1 } define their nodes too) give
-//   the name/OID tree; name TRAP-TYPE ENTERPRISE e ... ::= n gives an SMIv1 trap. Comments,
+//   the name/OID tree; name TRAP-TYPE ... ::= n gives an SMIv1 trap. Comments,
 //   quoted text and MACRO ... END bodies are skipped; everything else is ignored.
 using System;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ namespace nsoftware.IPWorksSNMP
         // Node name -> (parent name or null for a root, arcs below the parent).
         private readonly Dictionary<string, KeyValuePair<string, int[]>> m_nodes = new Dictionary<string, KeyValuePair<string, int[]>>();
         private readonly List<string> m_notifications = new List<string>();
-        private readonly List<Tuple<string, string, int>> m_traps = new List<Tuple<string, string, int>>();
+        private readonly List<KeyValuePair<string, int>> m_traps = new List<KeyValuePair<string, int>>();
 
         public Mibbrowser()
         {
@@ -75,7 +75,6 @@ namespace nsoftware.IPWorksSNMP
 
             string name = null;
             string keyword = null;
-            string enterprise = null;
             for (int i = 0; i < tokens.Count - 1; i++)
             {
                 string token = tokens[i];
@@ -91,20 +90,15 @@ namespace nsoftware.IPWorksSNMP
                 {
                     name = token;
                     keyword = tokens[i + 1];
-                    enterprise = null;
                     i++;
-                }
-                else if (token == "ENTERPRISE")
-                {
-                    enterprise = tokens[i + 1];
                 }
                 else if (token == "::=" && name != null)
                 {
                     int number;
                     if (keyword == "TRAP-TYPE" && int.TryParse(tokens[i + 1], out number))
                     {
-                        m_traps.RemoveAll(trap => trap.Item1 == name);
-                        m_traps.Add(Tuple.Create(name, enterprise, number));
+                        m_traps.RemoveAll(trap => trap.Key == name);
+                        m_traps.Add(new KeyValuePair<string, int>(name, number));
                     }
                     else if (keyword != "TRAP-TYPE" && tokens[i + 1] == "{")
                     {
@@ -139,10 +133,9 @@ namespace nsoftware.IPWorksSNMP
         /// </summary>
         public void ListTraps()
         {
-            foreach (Tuple<string, string, int> trap in m_traps)
+            foreach (KeyValuePair<string, int> trap in m_traps)
             {
-                string enterprise = trap.Item2 == null ? null : Resolve(trap.Item2, 0) ?? trap.Item2;
-                OnTrapNode?.Invoke(this, new MibbrowserTrapNodeEventArgs(trap.Item1, trap.Item3, enterprise));
+                OnTrapNode?.Invoke(this, new MibbrowserTrapNodeEventArgs(trap.Key, trap.Value));
             }
         }
 
@@ -276,21 +269,15 @@ namespace nsoftware.IPWorksSNMP
     /// </summary>
     public class MibbrowserTrapNodeEventArgs : EventArgs
     {
-        public MibbrowserTrapNodeEventArgs(string trapName, int specificTrap, string trapEnterprise)
+        public MibbrowserTrapNodeEventArgs(string trapName, int specificTrap)
         {
             TrapName = trapName;
             SpecificTrap = specificTrap;
-            TrapEnterprise = trapEnterprise;
         }
 
         public string TrapName { get; }
 
         public int SpecificTrap { get; }
-
-        /// <summary>
-        /// The dotted OID of the trap's ENTERPRISE (its name when that is not loaded).
-        /// </summary>
-        public string TrapEnterprise { get; }
     }
 
     /// <summary>

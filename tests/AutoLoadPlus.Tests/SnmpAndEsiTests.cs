@@ -157,6 +157,19 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
+        public void PollRateIsLeftAloneOnFirmwareWithoutIt()
+        {
+            using (TestDevice device = new TestDevice("5.0.5.0"))
+            using (MainForm form = TestSupport.ConnectMainForm(device))
+            {
+                byte pollRate = Unit(form).SnmpAsManager.PollRate;
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "SNMPDevices"), dialog => dialog.DialogResult = DialogResult.OK);
+
+                Assert.Equal(pollRate, Unit(form).SnmpAsManager.PollRate);
+            }
+        }
+
+        [Fact]
         public void TrapAddedByItsMibNameIsSaved()
         {
             string shown = null;

@@ -21,7 +21,6 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
         public MibLocation()
         {
             InitializeComponent();
-            rdoDefault.Text += " (" + Paths.UserFolders[AutoLoadUserFolder.DefaultMibs] + ")";
             rdoDefault.Checked = Properties.Settings.Default.UseDefaultMibLocation;
             rdoFolder.Checked = !Properties.Settings.Default.UseDefaultMibLocation;
             txtFolder.Text = Paths.UserFolders[AutoLoadUserFolder.Mibs];

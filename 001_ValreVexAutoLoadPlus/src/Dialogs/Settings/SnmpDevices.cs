@@ -110,7 +110,10 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
             }
 
             // The spinner is bounded 1..255 in the designer, so the value always fits a byte.
-            unit.SnmpAsManager.PollRate = Convert.ToByte(nudPollRate.Value);
+            if (unit.FirmwareVersion >= new Version("5.0.7.0"))
+            {
+                unit.SnmpAsManager.PollRate = Convert.ToByte(nudPollRate.Value);
+            }
             
             return EditorSaveResult.Default;
         }
