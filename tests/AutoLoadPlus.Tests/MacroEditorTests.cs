@@ -106,7 +106,7 @@ namespace ValreVex.AutoLoadPlus.Tests
                     WriteLine(editor, 1, "Goto a line");
                     WriteLine(editor, 2, "Log a message", () => TestSupport.Find<ComboBox>(editor, "cboValue").Text = "Pump started");
                     TestSupport.ClickTool(editor, "CommitChanges");
-                    TestSupport.WithModal(() => TestSupport.ClickTool(editor, "SaveAsText"), dialog => dialog.BeginInvoke(new Action(() => TestSupport.ChooseFile(dialog, file))));
+                    TestSupport.WithModal(() => TestSupport.ClickTool(editor, "SaveAsText"), dialog => TestSupport.ChooseFile(dialog, file));
                     TestSupport.ClickTool(editor, "Exit");
                 }
 

@@ -187,8 +187,12 @@ namespace ValreVex.AutoLoadPlus.Tests
         /// </summary>
         public static void ChooseFile(Form dialog, string path)
         {
-            All<ComboBox>(dialog).ElementAt(1).Text = path;
-            ClickButton(dialog, dialog.Text.StartsWith("Save") ? "Save" : "Open");
+            // Posted, so that the dialog has finished setting itself up first.
+            dialog.BeginInvoke(new Action(() =>
+            {
+                All<ComboBox>(dialog).ElementAt(1).Text = path;
+                ClickButton(dialog, dialog.Text.StartsWith("Save") ? "Save" : "Open");
+            }));
         }
 
         /// <summary>

@@ -125,8 +125,8 @@ namespace ValreVex.AutoLoadPlus.Macros
             MacroSchedule schedule = Schedule;
             if (!ArcPlusMacro.IsValid(schedule.Schedule, schedule.RunAtStartup, schedule.Interval))
             {
-                MessageBox.Show(this, "The unit does not allow this schedule. Only an on-demand macro can run at startup.", Text,
-                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, "The unit does not allow this schedule: only an on-demand macro can run at startup, "
+                    + "and a daily one needs a time.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
