@@ -29,7 +29,7 @@ namespace ValreVex.AutoLoadPlus
         /// <summary>
         /// The program's root folder under the user's application data.
         /// </summary>
-        public static string UserRoot
+        private static string UserRoot
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AutoLoadPlus"); }
         }

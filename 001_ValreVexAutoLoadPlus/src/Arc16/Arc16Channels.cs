@@ -14,7 +14,7 @@ namespace ValreVex.AutoLoadPlus.Arc16
     {
         public string Label { get; private set; }
         public string Units { get; private set; }
-        public ChannelOptions Options { get; private set; }
+        private ChannelOptions Options { get; set; }
 
         public Arc16MeterChannel(EepromReader reader, int index)
             : base(index)
