@@ -3,10 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ValreVex.AutoLoadPlus.Dialogs;
 using ValreVex.AutoLoadPlus.Gsc;
 using ValreVex.AutoLoadPlus.PlusXDevices;
 using ValreVex.RemoteControls.ArcPlus;
+using ValreVex.RemoteControls.ArcPlus.Esi;
 using ValreVex.RemoteControls.Gsc.Configuration;
 using Xunit;
 
@@ -28,26 +28,22 @@ namespace ValreVex.AutoLoadPlus.Tests
         public void PlusXDevicesAssignedDeviceMapsItsChannels()
         {
             using (TestDevice device = new TestDevice())
+            using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
-                using (Dialogs.Settings.PlusXDevices dialog = new Dialogs.Settings.PlusXDevices())
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "PlusXDevices"), dialog =>
                 {
-                    dialog.LoadSettings(unit, null);
-                    TestSupport.WithModal(() => dialog.ShowDialog(), form =>
-                    {
-                        TestSupport.Find<ListView>(form, "lvwDevices").Items[2].Selected = true;
-                        ComboBox devices = TestSupport.Find<ComboBox>(form, "cboDevice");
-                        devices.SelectedIndex = devices.Items.IndexOf(PlusXManager.Devices.FindDevice(100));
-                        TestSupport.Find<CheckBox>(form, "chkAutoSet").Checked = true;
-                        TestSupport.Find<NumericUpDown>(form, "nudStartChannel").Value = 5;
-                        TestSupport.ClickButton(form, "OK");
-                    });
-                    dialog.SaveSettings(unit);
-                }
+                    TestSupport.Find<ListView>(dialog, "lvwDevices").Items[2].Selected = true;
+                    ComboBox devices = TestSupport.Find<ComboBox>(dialog, "cboDevice");
+                    devices.SelectedIndex = devices.Items.IndexOf(PlusXManager.Devices.FindDevice(100));
+                    TestSupport.Find<CheckBox>(dialog, "chkAutoSet").Checked = true;
+                    TestSupport.Find<NumericUpDown>(dialog, "nudStartChannel").Value = 5;
+                    TestSupport.ClickButton(dialog, "OK");
+                });
 
-                unit.MySite.Save(unit);
-                unit = TestSupport.ConnectUnit(device);
+                TestSupport.ClickTool(form, "Save");
+                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
                 ArcPlusMeterChannel meter = (ArcPlusMeterChannel)unit.MeterChannels[4];
+                ArcPlusCommandChannel command = (ArcPlusCommandChannel)unit.CommandChannels[4];
                 Assert.Equal(100, unit.PlusXDevices[2].DeviceType);
                 Assert.Equal("Site Sensor Module", unit.PlusXDevices[2].Description);
                 Assert.Equal(VirtualChannelMode.PlusX, meter.VirtualChannelMode);
@@ -55,7 +51,10 @@ namespace ValreVex.AutoLoadPlus.Tests
                 Assert.Equal(1, meter.PlusXDeviceChannel);
                 Assert.Equal("Room Temperature", meter.Label);
                 Assert.Equal("Smoke Alarm", unit.StatusChannels[5].LabelOn);
-                Assert.Equal("Fan On", unit.CommandChannels[4].RaiseLabel);
+                Assert.Equal(CommandOverrideMode.PlusX, command.OverrideMode);
+                Assert.Equal(2, command.PlusXDeviceId);
+                Assert.Equal(20, command.PlusXDeviceChannel);
+                Assert.Equal("Fan On", command.RaiseLabel);
             }
         }
 
@@ -63,48 +62,56 @@ namespace ValreVex.AutoLoadPlus.Tests
         public void SupportedPlusXDevicesListsTheShippedDevice()
         {
             TestSupport.Initialize();
-            using (SupportedPlusXDevicesDialog dialog = new SupportedPlusXDevicesDialog())
+            ListViewItem[] devices = null;
+            using (MainForm form = new MainForm())
             {
-                Assert.Contains(TestSupport.Find<ListView>(dialog, "lvwDevices").Items.Cast<ListViewItem>(), i => i.Text == "Site Sensor Module" && i.SubItems[1].Text == "100");
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "SupportedPlusXDevices"), dialog =>
+                {
+                    devices = TestSupport.Find<ListView>(dialog, "lvwDevices").Items.Cast<ListViewItem>().ToArray();
+                    TestSupport.ClickButton(dialog, "Close");
+                });
             }
+
+            Assert.Contains(devices, i => i.Text == "Site Sensor Module" && i.SubItems[1].Text == "100");
         }
 
         [Fact]
         public void ImportArc16CopiesTheTickedSettings()
         {
-            byte[] image = new byte[0x200];
-            Put(image, 0x00, 0, 2, 8);
-            Put(image, 0x02, 6, 1, 1);
-            Put(image, 0x04, 1, 3, 8);
+            byte[] image = new byte[0x140 * 8];
+            Put(image, 0x00, 0, 2);
+            Put(image, 0x02, 0, (byte)'C');
+            Put(image, 0x02, 6, 1);
+            Put(image, 0x04, 1, 3);
             PutText(image, 0x2A, 3, "RIDGE");
             PutText(image, 120, 0, "1234");
+            PutText(image, 120, 6, "5678");
+            Put(image, 121, 2, EsiPhrase.Parse("welcome to the site").Words.ToArray());
             PutText(image, 0x100 + 0x30, 0, "PA VOLTS");
             PutText(image, 0x100 + 0x30 + 0x08, 0, "KV");
-            Put(image, 0x100 + 0x30 + 0x0C, 0, 0x42, 8);
+            Put(image, 0x100 + 0x30 + 0x0C, 0, 0x42);
             PutText(image, 0x100 + 0x30 + 0x0D, 0, "DOOR");
             string file = Path.GetTempFileName();
             File.WriteAllBytes(file, image);
             using (TestDevice device = new TestDevice())
+            using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
-                using (ImportArc16Wizard wizard = new ImportArc16Wizard())
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "ImportArc16"), dialog =>
                 {
-                    wizard.LoadSettings(unit, null);
-                    TestSupport.WithModal(() => wizard.ShowDialog(), form =>
-                    {
-                        TestSupport.Find<TextBox>(form, "txtFile").Text = file;
-                        CheckedListBox settings = TestSupport.Find<CheckedListBox>(form, "clbSettings");
-                        settings.SetItemChecked(settings.Items.IndexOf("Status 2: DOOR / "), false);
-                        TestSupport.ClickButton(form, "Import");
-                    });
-                    wizard.SaveSettings(unit);
-                }
+                    TestSupport.Find<TextBox>(dialog, "txtFile").Text = file;
+                    CheckedListBox settings = TestSupport.Find<CheckedListBox>(dialog, "clbSettings");
+                    settings.SetItemChecked(settings.Items.IndexOf("Status 2: DOOR / "), false);
+                    TestSupport.ClickButton(dialog, "Import");
+                });
 
-                unit.MySite.Save(unit);
-                unit = TestSupport.ConnectUnit(device);
+                TestSupport.ClickTool(form, "Save");
+                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
                 ArcPlusMeterChannel meter = (ArcPlusMeterChannel)unit.MeterChannels[1];
                 Assert.Equal("RIDGE", unit.UnitName);
+                Assert.Equal((byte)'C', new Arc16.SiteSettings(new EepromReader(file)).SiteLetter);
                 Assert.Equal("1234", unit.EsiSettings.MasterPin);
+                Assert.Equal("5678", unit.EsiSettings.UserPin);
+                Assert.Equal("welcome to the site", unit.EsiSettings.WelcomeMessage.ToString());
                 Assert.Equal(3, unit.EsiSettings.RingCount);
                 Assert.Equal("PA VOLTS", meter.Label);
                 Assert.Equal("KV", meter.Units);
@@ -121,25 +128,20 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             string file = WriteArchive();
             using (TestDevice device = new TestDevice())
+            using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
-                using (ImportGscWizard wizard = new ImportGscWizard())
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "ImportGsc"), dialog =>
                 {
-                    wizard.LoadSettings(unit, null);
-                    TestSupport.WithModal(() => wizard.ShowDialog(), form =>
-                    {
-                        TestSupport.Find<TextBox>(form, "txtFile").Text = file;
-                        TestSupport.Find<ComboBox>(form, "cboDecimalPlaces").SelectedIndex = 2;
-                        TestSupport.Find<CheckBox>(form, "chkLowIsOff").Checked = false;
-                        TestSupport.Find<CheckBox>(form, "chkRelayAIsLower").Checked = true;
-                        TestSupport.Find<NumericUpDown>(form, "nudStartChannel").Value = 3;
-                        TestSupport.ClickButton(form, "Import");
-                    });
-                    wizard.SaveSettings(unit);
-                }
+                    TestSupport.Find<TextBox>(dialog, "txtFile").Text = file;
+                    TestSupport.Find<ComboBox>(dialog, "cboDecimalPlaces").SelectedIndex = 2;
+                    TestSupport.Find<CheckBox>(dialog, "chkLowIsOff").Checked = false;
+                    TestSupport.Find<CheckBox>(dialog, "chkRelayAIsLower").Checked = true;
+                    TestSupport.Find<NumericUpDown>(dialog, "nudStartChannel").Value = 3;
+                    TestSupport.ClickButton(dialog, "Import");
+                });
 
-                unit.MySite.Save(unit);
-                unit = TestSupport.ConnectUnit(device);
+                TestSupport.ClickTool(form, "Save");
+                ArcPlusUnit unit = TestSupport.ConnectUnit(device);
                 ArcPlusMeterChannel meter = (ArcPlusMeterChannel)unit.MeterChannels[2];
                 ArcPlusCommandChannel command = (ArcPlusCommandChannel)unit.CommandChannels[2];
                 Assert.Equal("Hilltop", unit.UnitName);
@@ -181,24 +183,16 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         /// <summary>
-        /// Writes count bits of value into the image from bit bit of byte byteOffset, least significant first.
+        /// Writes values into the image from column column of row row (rows of 8 bytes).
         /// </summary>
-        private static void Put(byte[] image, int byteOffset, int bit, int value, int count)
+        private static void Put(byte[] image, int row, int column, params byte[] values)
         {
-            for (int i = 0; i < count; i++)
-            {
-                int position = byteOffset * 8 + bit + i;
-                image[position / 8] |= (byte)((value >> i & 1) << position % 8);
-            }
+            values.CopyTo(image, row * 8 + column);
         }
 
-        private static void PutText(byte[] image, int byteOffset, int bit, string text)
+        private static void PutText(byte[] image, int row, int column, string text)
         {
-            byte[] characters = Encoding.ASCII.GetBytes(text);
-            for (int i = 0; i < characters.Length; i++)
-            {
-                Put(image, byteOffset + i, bit, characters[i], 8);
-            }
+            Put(image, row, column, Encoding.ASCII.GetBytes(text));
         }
     }
 }

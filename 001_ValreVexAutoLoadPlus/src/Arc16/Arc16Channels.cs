@@ -1,5 +1,6 @@
-// The channel records of an ArC-16 EEPROM image: channel i (0 to NumberOfChannels - 1) has 48 bytes
-// from 0x100 + i * 0x30, each field starting at bit 0 of its byte:
+// The channel records of an ArC-16 EEPROM image (rows of 8 bytes, see EepromReader): channel i
+// (0 to NumberOfChannels - 1) has the 0x30 rows from row 0x100 + i * 0x30, each field at column 0
+// of its own row, past the rows the site and speech settings use:
 //   +0x00 meter label (8 characters)   +0x08 meter units (4)   +0x0C channel options (ChannelOptions)
 //   +0x0D status on label (8)          +0x15 status off label (8)
 //   +0x1D command raise label (8)      +0x25 command lower label (8)
@@ -26,7 +27,7 @@ namespace ValreVex.AutoLoadPlus.Arc16
         }
 
         /// <summary>
-        /// The first byte of channel index's record.
+        /// The first row of channel index's record.
         /// </summary>
         public static int Record(int index)
         {

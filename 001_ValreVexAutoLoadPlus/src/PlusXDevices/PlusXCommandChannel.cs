@@ -26,8 +26,8 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
         }
 
         /// <summary>
-        /// Labels command slot DefaultNumber plus startingNumber (a unit's command channels are not
-        /// bound to device channels). Slots past the end are skipped.
+        /// Binds command slot DefaultNumber plus startingNumber to this device channel and labels it.
+        /// Slots past the end are skipped.
         /// </summary>
         public override void AutoSetUnit(ArcPlusUnit unit, int deviceIndex, int startingNumber)
         {
@@ -35,6 +35,9 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
             if (IsDefault && commandChannel < unit.CommandChannels.Count)
             {
                 ArcPlusCommandChannel unitCommand = (ArcPlusCommandChannel)unit.CommandChannels[commandChannel];
+                unitCommand.OverrideMode = CommandOverrideMode.PlusX;
+                unitCommand.PlusXDeviceId = (byte)deviceIndex;
+                unitCommand.PlusXDeviceChannel = (ushort)Number;
                 unitCommand.RaiseLabel = RaiseLabel;
                 unitCommand.LowerLabel = LowerLabel;
             }

@@ -2,14 +2,13 @@
 // image file).
 //
 // Format (this stub's own): the image file is the EEPROM's bytes as they are (raw binary, byte 0
-// first). A field is addressed by a byte offset and a bit offset 0..7 within that byte and runs
-// over consecutive bits: bit b of byte n is bit number n * 8 + b of the image, bit 0 being a
-// byte's least significant bit; a multi-bit value takes its least significant bit first. Fields:
-//   boolean  1 bit (1 = true)
-//   byte     8 bits
-//   string   length characters of 8 bits each (Latin-1); NUL and 0xFF characters are dropped
-//   phrase   length words of 8 bits each, word numbers of EsiVocabulary (0 = no word)
-// Bits beyond the end of the file read as 0.
+// first), seen as rows of 8 bytes. A field is addressed by a row and a column 0..7 within that row
+// and starts at byte row * 8 + column; it takes whole bytes from there. Fields:
+//   boolean  1 byte (0 = false, any other value = true)
+//   byte     1 byte
+//   string   length bytes, a character each (Latin-1); NUL and 0xFF characters are dropped
+//   phrase   length bytes, a word each: word numbers of EsiVocabulary (0 = no word)
+// Bytes beyond the end of the file read as 0.
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -18,7 +17,7 @@ using ValreVex.RemoteControls.ArcPlus.Esi;
 namespace ValreVex.RemoteControls.ArcPlus
 {
     /// <summary>
-    /// Reads bit fields of an ArC-16 EEPROM image (see the format above).
+    /// Reads fields of an ArC-16 EEPROM image (see the format above).
     /// </summary>
     public class EepromReader
     {
@@ -32,40 +31,30 @@ namespace ValreVex.RemoteControls.ArcPlus
             m_image = File.ReadAllBytes(fileName);
         }
 
-        public bool GetBoolean(int byteOffset, int bit)
+        public bool GetBoolean(int row, int column)
         {
-            return GetBits(byteOffset * 8 + bit, 1) != 0;
+            return GetByte(row, column) != 0;
         }
 
-        public byte GetByte(int byteOffset, int bitOffset)
+        public byte GetByte(int row, int column)
         {
-            return (byte)GetBits(byteOffset * 8 + bitOffset, 8);
+            return GetBytes(row, column, 1)[0];
         }
 
-        public string GetString(int byteOffset, int bitOffset, int length)
+        public string GetString(int row, int column, int length)
         {
-            byte[] characters = Enumerable.Range(0, length).Select(i => GetByte(byteOffset + i, bitOffset)).Where(c => c != 0 && c != 0xFF).ToArray();
+            byte[] characters = GetBytes(row, column, length).Where(c => c != 0 && c != 0xFF).ToArray();
             return Encoding.GetEncoding(28591).GetString(characters);
         }
 
-        public EsiPhrase GetEsiPhrase(int byteOffset, int bitOffset, int length)
+        public EsiPhrase GetEsiPhrase(int row, int column, int length)
         {
-            return new EsiPhrase(Enumerable.Range(0, length).Select(i => GetByte(byteOffset + i, bitOffset)));
+            return new EsiPhrase(GetBytes(row, column, length));
         }
 
-        private int GetBits(int firstBit, int count)
+        private byte[] GetBytes(int row, int column, int count)
         {
-            int value = 0;
-            for (int i = 0; i < count; i++)
-            {
-                int bit = firstBit + i;
-                if (bit / 8 < m_image.Length && (m_image[bit / 8] >> (bit % 8) & 1) != 0)
-                {
-                    value |= 1 << i;
-                }
-            }
-
-            return value;
+            return Enumerable.Range(row * 8 + column, count).Select(i => i < m_image.Length ? m_image[i] : (byte)0).ToArray();
         }
     }
 }
