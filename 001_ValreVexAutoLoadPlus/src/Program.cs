@@ -24,8 +24,7 @@ namespace ValreVex.AutoLoadPlus
         [STAThread]
         private static void Main(string[] args)
         {
-            Testing = args.Any(a => string.Equals(a, "/testing", StringComparison.OrdinalIgnoreCase) ||
-                                    string.Equals(a, "--testing", StringComparison.OrdinalIgnoreCase));
+            Testing = args.Any(a => string.Equals(a, "/testing", StringComparison.OrdinalIgnoreCase));
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

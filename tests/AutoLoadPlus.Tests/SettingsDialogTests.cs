@@ -35,7 +35,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<SiteSettings>(device, dialog =>
+                ArcPlusUnit unit = Edit<SiteSettings>(device, "SiteSettings", dialog =>
                 {
                     TestSupport.Find<TextBox>(dialog, "txtName").Text = "Hilltop";
                     TestSupport.Find<NumericUpDown>(dialog, "nudAlias").Value = 12;
@@ -46,11 +46,18 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void NetworkSettingsSavesTheAddress()
+        public void NetworkSettingsSavesTheAddressAndRefusesThreeNumbers()
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<NetworkSettingsDialog>(device, dialog => TestSupport.Find<TextBox>(dialog, "txtIpAddress").Text = "10.1.2.3");
+                string message = null;
+                ArcPlusUnit unit = Edit<NetworkSettingsDialog>(device, "NetworkSettings", dialog =>
+                {
+                    TestSupport.Find<TextBox>(dialog, "txtIpAddress").Text = "10.1.2";
+                    TestSupport.WithModal(() => TestSupport.ClickButton(dialog, "OK"), box => { message = TestSupport.Text(box); TestSupport.ClickButton(box, "OK"); });
+                    TestSupport.Find<TextBox>(dialog, "txtIpAddress").Text = "10.1.2.3";
+                });
+                Assert.Contains("four numbers", message);
                 Assert.Equal("10.1.2.3", unit.NetworkSettings.IpAddress.ToString());
             }
         }
@@ -60,7 +67,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<TimeSettings>(device, dialog =>
+                ArcPlusUnit unit = Edit<TimeSettings>(device, "TimeSettings", dialog =>
                 {
                     ComboBox zones = TestSupport.Find<ComboBox>(dialog, "cboTimeZone");
                     zones.SelectedIndex = zones.FindStringExact("UTC -5:00 (EST)");
@@ -78,7 +85,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<Users>(device, dialog =>
+                ArcPlusUnit unit = Edit<Users>(device, "Users", dialog =>
                 {
                     DataGridViewRow row = TestSupport.Find<DataGridView>(dialog, "grdUsers").Rows[1];
                     row.Cells["colUserName"].Value = "alice";
@@ -96,7 +103,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<ApiTokens>(device, dialog =>
+                ArcPlusUnit unit = Edit<ApiTokens>(device, "EditApiTokens", dialog =>
                 {
                     foreach (string name in new[] { "Scada", "Logger" })
                     {
@@ -118,7 +125,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<EditTimerSettings>(device, dialog =>
+                ArcPlusUnit unit = Edit<EditTimerSettings>(device, "EditTimers", dialog =>
                 {
                     DataGridViewRow row = TestSupport.Find<DataGridView>(dialog, "grdTimers").Rows[3];
                     row.Cells["colName"].Value = "Generator";
@@ -134,7 +141,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<AlarmNotifications>(device, dialog =>
+                ArcPlusUnit unit = Edit<AlarmNotifications>(device, "AlarmNotifications", dialog =>
                 {
                     DataGridViewRow row = TestSupport.Find<DataGridView>(dialog, "grdDialout").Rows[2];
                     row.Cells["colName"].Value = "Engineers";
@@ -152,7 +159,7 @@ namespace ValreVex.AutoLoadPlus.Tests
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit unit = Edit<SnmpSettings>(device, dialog =>
+                ArcPlusUnit unit = Edit<SnmpSettings>(device, "SnmpAgentSettings", dialog =>
                 {
                     TestSupport.Find<CheckBox>(dialog, "chkEnabled").Checked = true;
                     TestSupport.Find<TextBox>(dialog, "txtReadCommunity").Text = "monitor";
@@ -163,56 +170,40 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void ChannelBanksSavesNameAndChannels()
-        {
-            using (TestDevice device = new TestDevice())
-            {
-                ArcPlusUnit unit = Edit<ChannelBanksDialog>(device, dialog =>
-                {
-                    ListViewItem bank = TestSupport.Find<ListView>(dialog, "lvwBanks").Items[1];
-                    bank.Selected = true;
-                    bank.Text = "Pumps";
-                    TestSupport.Find<CheckedListBox>(dialog, "clbMeters").SetItemChecked(2, true);
-                });
-                Assert.Equal("Pumps", unit.ChannelBanks[1].Name);
-                Assert.True(((ISupportsChannelBank)unit.MeterChannels[2]).ChannelBankFlags.IsBitSet(1));
-            }
-        }
-
-        [Fact]
         public void ChannelBanksClearedBankLosesItsNameAndChannels()
         {
             using (TestDevice device = new TestDevice())
             {
-                ArcPlusUnit first = Edit<ChannelBanksDialog>(device, dialog =>
+                ArcPlusUnit first = Edit<ChannelBanksDialog>(device, "ChannelBanks", dialog =>
                 {
                     TestSupport.Find<ListView>(dialog, "lvwBanks").Items[0].Text = "Pumps";
                     TestSupport.Find<CheckedListBox>(dialog, "clbStatus").SetItemChecked(0, true);
                 });
                 Assert.Equal("Pumps", first.ChannelBanks[0].Name);
-                ArcPlusUnit unit = Edit<ChannelBanksDialog>(device, dialog => TestSupport.ClickButton(dialog, "Clear"));
+                Assert.True(((ISupportsChannelBank)first.StatusChannels[0]).ChannelBankFlags.IsBitSet(0));
+                ArcPlusUnit unit = Edit<ChannelBanksDialog>(device, "ChannelBanks", dialog => TestSupport.ClickButton(dialog, "Clear"));
                 Assert.Equal(string.Empty, unit.ChannelBanks[0].Name);
                 Assert.Equal(0u, ((ISupportsChannelBank)unit.StatusChannels[0]).ChannelBankFlags);
             }
         }
 
         /// <summary>
-        /// Loads a dialog from the device's unit, shows it, lets change act on its controls, saves it into the
-        /// unit and the unit to the device, and gives the unit as a new connection reads it back.
+        /// Clicks a tool of a main window connected to the device, lets change act on the dialog it opens and
+        /// presses OK, saves through the Save tool, and gives the unit as a new connection reads it back.
         /// </summary>
-        private static ArcPlusUnit Edit<TDialog>(TestDevice device, Action<TDialog> change) where TDialog : Form, IEditorDialog<ArcPlusUnit>, new()
+        private static ArcPlusUnit Edit<TDialog>(TestDevice device, string tool, Action<TDialog> change) where TDialog : Form
         {
-            ArcPlusUnit unit = TestSupport.ConnectUnit(device);
-            using (TDialog dialog = new TDialog())
+            using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                dialog.LoadSettings(unit, null);
-                dialog.Show();
-                change(dialog);
-                dialog.SaveSettings(unit);
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, tool), dialog =>
+                {
+                    change((TDialog)dialog);
+                    TestSupport.ClickButton(dialog, "OK");
+                });
+                TestSupport.ClickTool(form, "Save");
+                TestSupport.ClickTool(form, "DisconnectAllSites");
             }
 
-            unit.MySite.Save(unit);
-            unit.MySite.Disconnect();
             return TestSupport.ConnectUnit(device);
         }
     }

@@ -543,6 +543,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
 			this.tableLayoutPanel1.Controls.Add(this.btnOK, 0, 1);
 			this.tableLayoutPanel1.Controls.Add(this.btnCancel, 1, 1);
 			this.tableLayoutPanel1.Location = new Point(0, 0);
+			this.tableLayoutPanel1.MinimumSize = new Size(329, 358);
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
 			this.tableLayoutPanel1.Padding = new Padding(6);
 			this.tableLayoutPanel1.RowCount = 2;

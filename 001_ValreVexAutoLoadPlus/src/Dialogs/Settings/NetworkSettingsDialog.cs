@@ -64,7 +64,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
         private void btnOK_Click(object sender, EventArgs e)
         {
             IPAddress address;
-            if (new[] { txtIpAddress, txtSubnetMask, txtGateway }.Any(t => !IPAddress.TryParse(t.Text, out address)))
+            if (new[] { txtIpAddress, txtSubnetMask, txtGateway }.Any(t => !IPAddress.TryParse(t.Text, out address) || t.Text.Split('.').Length != 4))
             {
                 MessageBox.Show(this, "Enter the addresses as four numbers, for example 192.168.1.100.", Text);
                 return;
