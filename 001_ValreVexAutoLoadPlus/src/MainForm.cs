@@ -225,7 +225,8 @@ namespace ValreVex.AutoLoadPlus
         }
 
         /// <summary>
-        /// Reads a configuration file the user chooses into a unit, as changes to save.
+        /// Reads a configuration file the user chooses into a unit, as changes to save; a value the file does not
+        /// hold goes back to its default.
         /// </summary>
         public void OpenFromFile(ArcUnit unit)
         {
@@ -235,9 +236,9 @@ namespace ValreVex.AutoLoadPlus
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     Dictionary<string, string> values = XElement.Load(dialog.FileName).Elements("Value")
-                        .Where(e => !s_identityNames.Contains(((string)e.Attribute("Key")).Split('.')[0]))
                         .ToDictionary(e => (string)e.Attribute("Key"), e => e.Value);
-                    unit.ArcData.Load(values, true);
+                    unit.ArcData.Load(unit.ArcData.GetAll().Keys.Union(values.Keys).Where(k => !s_identityNames.Contains(k.Split('.')[0]))
+                        .ToDictionary(k => k, k => values.ContainsKey(k) ? values[k] : null), true);
                     networkManager_Changed(this, EventArgs.Empty);
                 }
             }

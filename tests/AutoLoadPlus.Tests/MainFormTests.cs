@@ -125,10 +125,12 @@ namespace ValreVex.AutoLoadPlus.Tests
             {
                 Meter(source, 2).Label = "Plate V";
                 TestSupport.WithModal(() => TestSupport.ClickTool(source, "SaveToFile"), dialog => TestSupport.ChooseFile(dialog, file));
+                Meter(target, 1).Label = "Stale";
                 TestSupport.WithModal(() => TestSupport.ClickTool(target, "OpenFromFile"), dialog => TestSupport.ChooseFile(dialog, file));
 
                 ArcPlusUnit unit = (ArcPlusUnit)target.Navigator.GetSelectedUnit();
                 Assert.Equal("Plate V", Meter(target, 2).Label);
+                Assert.Equal(string.Empty, Meter(target, 1).Label);
                 Assert.Equal(second.Server.SerialNumber, unit.SerialNumber);
                 Assert.True(unit.ArcData.Dirty);
             }
