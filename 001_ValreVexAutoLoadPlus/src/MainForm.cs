@@ -139,7 +139,7 @@ namespace ValreVex.AutoLoadPlus
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    navSites.AddUnit(m_networkManager.AddArc16(site, dialog.SiteLetter, dialog.UnitName, 16));
+                    m_networkManager.AddArc16(site, dialog.SiteLetter, dialog.UnitName, 16);
                 }
             }
         }
@@ -367,6 +367,7 @@ namespace ValreVex.AutoLoadPlus
             }
 
             m_networkManager.Disconnect();
+            navSites.SaveCategories();
             Settings.Default.Save();
         }
 

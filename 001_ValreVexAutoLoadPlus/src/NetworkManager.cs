@@ -20,6 +20,11 @@ namespace ValreVex.AutoLoadPlus
         private readonly ObservableCollection<string> m_savedConnections;
 
         /// <summary>
+        /// The ArC-16 sub-units removed, whose values go back to their defaults on Save (the unit then forgets them).
+        /// </summary>
+        private readonly List<ArcUnit> m_removedArc16Units = new List<ArcUnit>();
+
+        /// <summary>
         /// Raised when sites are added, removed, connected, disconnected or saved.
         /// </summary>
         public event EventHandler Changed;
@@ -100,7 +105,7 @@ namespace ValreVex.AutoLoadPlus
 
         private IEnumerable<ArcUnit> Units
         {
-            get { return m_siteList.Select(e => e.Unit); }
+            get { return m_siteList.Select(e => e.Unit).Concat(m_removedArc16Units); }
         }
 
         private static bool IsConnected(ArcSite site)
@@ -214,7 +219,7 @@ namespace ValreVex.AutoLoadPlus
         }
 
         /// <summary>
-        /// Removes a unit: an ArC Plus with its whole site, or one ArC-16 sub-unit.
+        /// Removes a unit: an ArC Plus with its whole site, or one ArC-16 sub-unit, which its ArC Plus forgets on Save.
         /// </summary>
         public void RemoveSite(ArcUnit unit)
         {
@@ -225,10 +230,13 @@ namespace ValreVex.AutoLoadPlus
                 site.Disconnect();
                 m_network.RemoveSite(site);
                 removed.AddRange(site.Arc16Units);
+                m_removedArc16Units.RemoveAll(u => u.MySite == site);
             }
             else
             {
                 site.Arc16Units.Remove(unit);
+                unit.ArcData.Load(unit.ArcData.GetAll().ToDictionary(v => v.Key, v => (string)null), true);
+                m_removedArc16Units.Add(unit);
             }
 
             foreach (SiteListEntry entry in m_siteList.Where(e => removed.Contains(e.Unit)).ToList())

@@ -187,7 +187,7 @@ namespace ArcPlusDevice
                 case "UNITS":
                     lock (m_lock)
                     {
-                        Send(writer, new[] { "OK" }.Concat(m_units.Keys.OrderBy(a => a, StringComparer.Ordinal)).ToArray());
+                        Send(writer, new[] { "OK" }.Concat(m_units.Where(u => u.Value.Count > 0).Select(u => u.Key).OrderBy(a => a, StringComparer.Ordinal)).ToArray());
                     }
 
                     return;

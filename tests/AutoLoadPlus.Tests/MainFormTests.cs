@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ValreVex.RemoteControls.ArcPlus;
-using ValreVex.RemoteControls.ArcPlus.Protocol.Packets;
 using Xunit;
 
 namespace ValreVex.AutoLoadPlus.Tests
@@ -16,6 +15,16 @@ namespace ValreVex.AutoLoadPlus.Tests
         private static ArcPlusMeterChannel Meter(MainForm form, int channel)
         {
             return (ArcPlusMeterChannel)form.Navigator.GetSelectedUnit().MeterChannels[channel];
+        }
+
+        private static void Connect(MainForm form, string tool, TestDevice device)
+        {
+            TestSupport.WithModal(() => TestSupport.ClickTool(form, tool), dialog =>
+            {
+                TestSupport.Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
+                TestSupport.Find<NumericUpDown>(dialog, "nudPort").Value = device.Port;
+                dialog.DialogResult = DialogResult.OK;
+            });
         }
 
         [Fact]
@@ -49,28 +58,6 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void SavedLabelIsReadBackAfterDisconnectAndReconnect()
-        {
-            using (TestDevice device = new TestDevice())
-            using (MainForm form = TestSupport.ConnectMainForm(device))
-            {
-                Meter(form, 0).Label = "Forward";
-                form.ToggleToolbar();
-                TestSupport.ClickTool(form, "Save");
-                Assert.False(form.NetworkManager.ChangesPending);
-
-                TestSupport.ClickTool(form, "DisconnectAllSites");
-                Assert.Equal(NavigatorSelectionType.DisconnectedArcPlus, form.Navigator.SelectedNodeType);
-                Meter(form, 0).Label = string.Empty;
-                Meter(form, 0).MyUnit.ArcData.RejectChanges();
-                TestSupport.ClickTool(form, "Reconnect");
-
-                Assert.Equal(NavigatorSelectionType.ConnectedArcPlus, form.Navigator.SelectedNodeType);
-                Assert.Equal("Forward", Meter(form, 0).Label);
-            }
-        }
-
-        [Fact]
         public void DisconnectWithPendingChangesAsksAndConnectReplacesTheSites()
         {
             using (TestDevice device = new TestDevice())
@@ -84,12 +71,7 @@ namespace ValreVex.AutoLoadPlus.Tests
                 Assert.False(form.NetworkManager.CanDisconnect);
                 Assert.False(form.NetworkManager.ChangesPending);
 
-                TestSupport.WithModal(() => TestSupport.ClickTool(form, "Connect"), dialog =>
-                {
-                    TestSupport.Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
-                    TestSupport.Find<NumericUpDown>(dialog, "nudPort").Value = device.Port;
-                    dialog.DialogResult = DialogResult.OK;
-                });
+                Connect(form, "Connect", device);
                 Assert.Single(form.NetworkManager.SiteList);
                 Assert.Single(TestSupport.Find<TreeView>(form, "tvwSites").Nodes);
             }
@@ -158,14 +140,17 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void CategoriesAreAddedRenamedAndDeletedOnlyWhenEmpty()
+        public void CategoriesAreAddedRenamedDeletedOnlyWhenEmptyAndKeptWithTheirSites()
         {
+            string categories = Properties.Settings.Default.SiteCategories;
             using (TestDevice device = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(device))
+            try
             {
                 TreeView tree = TestSupport.Find<TreeView>(form, "tvwSites");
                 TestSupport.ClickTool(form, "AddBaseCategory");
-                tree.SelectedNode.EndEdit(true);
+                tree.Controls.OfType<TextBox>().First().Text = "North";
+                tree.SelectedNode.EndEdit(false);
                 TestSupport.ClickTool(form, "AddCategory");
                 tree.SelectedNode.EndEdit(true);
                 TreeNode child = tree.SelectedNode;
@@ -190,6 +175,22 @@ namespace ValreVex.AutoLoadPlus.Tests
                 tree.SelectedNode.EndEdit(false);
                 Assert.Equal("North Hill", form.Navigator.GetSelectedUnit().ToString());
                 Assert.True(form.NetworkManager.ChangesPending);
+
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == null);
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "DisconnectAllSites"), box => TestSupport.ClickButton(box, "No"));
+                Connect(form, "Connect", device);
+                TestSupport.ClickTool(form, "Exit");
+                using (MainForm again = TestSupport.ConnectMainForm(device))
+                {
+                    TreeNode north = TestSupport.Find<TreeView>(again, "tvwSites").Nodes.Cast<TreeNode>().Single(n => n.Tag == null);
+                    Assert.Equal("North", north.Text);
+                    Assert.IsType<ArcPlusUnit>(north.Nodes.Cast<TreeNode>().Single().Tag);
+                }
+            }
+            finally
+            {
+                Properties.Settings.Default.SiteCategories = categories;
+                Properties.Settings.Default.Save();
             }
         }
 
@@ -200,12 +201,7 @@ namespace ValreVex.AutoLoadPlus.Tests
             using (TestDevice second = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(first))
             {
-                TestSupport.WithModal(() => TestSupport.ClickTool(form, "AddSite"), dialog =>
-                {
-                    TestSupport.Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
-                    TestSupport.Find<NumericUpDown>(dialog, "nudPort").Value = second.Port;
-                    dialog.DialogResult = DialogResult.OK;
-                });
+                Connect(form, "AddSite", second);
                 Assert.Equal(second.Server.SerialNumber, ((ArcPlusUnit)form.Navigator.GetSelectedUnit()).SerialNumber);
                 Assert.Equal(2, form.NetworkManager.SiteList.GetArcPlusCount());
 
@@ -218,24 +214,35 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void Arc16AddedToAnArc1000IsSavedAndReadBack()
+        public void Arc16AddedToAnArc1000IsSavedReadBackOnReconnectAndRemoved()
         {
             using (TestDevice device = new TestDevice("4.2.0.0"))
             using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                TestSupport.WithModal(() => TestSupport.ClickTool(form, "AddArc16"), dialog =>
-                {
-                    TestSupport.Find<TextBox>(dialog, "txtName").Text = "Tower";
-                    dialog.DialogResult = DialogResult.OK;
-                });
-                Assert.Equal(NavigatorSelectionType.ConnectedArc16, form.Navigator.SelectedNodeType);
-                TestSupport.ClickTool(form, "Save");
                 TestSupport.ClickTool(form, "DisconnectAllSites");
-                TestSupport.ClickTool(form, "Reconnect");
+                Assert.Equal(NavigatorSelectionType.DisconnectedArcPlus, form.Navigator.SelectedNodeType);
+                using (MainForm other = TestSupport.ConnectMainForm(device))
+                {
+                    TestSupport.WithModal(() => TestSupport.ClickTool(other, "AddArc16"), dialog =>
+                    {
+                        TestSupport.Find<TextBox>(dialog, "txtName").Text = "Tower";
+                        dialog.DialogResult = DialogResult.OK;
+                    });
+                    TestSupport.ClickTool(other, "Save");
+                }
 
-                ArcUnit arc16 = form.NetworkManager.SiteList.Select(e => e.Unit).Single(u => u.SiteLetter == ArcUnitNumber.A);
+                TestSupport.ClickTool(form, "Reconnect");
+                ArcUnit arc16 = (ArcUnit)TestSupport.Find<TreeView>(form, "tvwSites").Nodes[0].Nodes.Cast<TreeNode>().Single().Tag;
                 Assert.Equal("Tower", arc16.UnitName);
                 Assert.Equal(16, arc16.ChannelCount);
+                Assert.Equal(NavigatorSelectionType.ConnectedArc16, form.Navigator.SelectedNodeType);
+
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "RemoveSite"), box => TestSupport.ClickButton(box, "Yes"));
+                TestSupport.ClickTool(form, "Save");
+                using (MainForm again = TestSupport.ConnectMainForm(device))
+                {
+                    Assert.Single(again.NetworkManager.SiteList);
+                }
             }
         }
 

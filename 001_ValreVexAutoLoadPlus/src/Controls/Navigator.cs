@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using ValreVex.AutoLoadPlus.Properties;
 using ValreVex.RemoteControls.ArcPlus;
 using ValreVex.RemoteControls.ArcPlus.Protocol.Packets;
 using ValreVex.RemoteControls.ObjectModel;
@@ -20,16 +22,22 @@ namespace ValreVex.AutoLoadPlus.Controls
         private ToolStripStatusLabel lblStatus;
 
         /// <summary>
+        /// The category each site ("host:port") was last put in (null: the top of the tree).
+        /// </summary>
+        private readonly Dictionary<string, TreeNode> m_siteCategories = new Dictionary<string, TreeNode>();
+
+        /// <summary>
         /// Raised when the selected node changes.
         /// </summary>
         public event EventHandler SelectionChanged;
 
         /// <summary>
-        /// Creates an empty navigator.
+        /// Creates a navigator holding the categories of the user's settings.
         /// </summary>
         public Navigator()
         {
             InitializeComponent();
+            LoadCategories(tvwSites.Nodes, XElement.Parse(Settings.Default.SiteCategories));
         }
 
         #region Selection
@@ -204,15 +212,21 @@ namespace ValreVex.AutoLoadPlus.Controls
         }
 
         /// <summary>
-        /// Adds a node for a unit under the selected category (or the selected site's category), and selects it.
-        /// An ArC-16 sub-unit goes under its ArC Plus.
+        /// Adds a node for a unit under the category its site was last in, else under the selected category (or
+        /// the selected site's category), and selects it. An ArC-16 sub-unit goes under its ArC Plus.
         /// </summary>
         public void AddUnit(ArcUnit unit)
         {
             TreeNodeCollection parent = tvwSites.Nodes;
+            string site = unit.MySite.Connection.Host + ":" + unit.MySite.Connection.Port;
+            TreeNode category;
             if (unit.SiteLetter != ArcUnitNumber.None && FindNode(unit.MySite.ArcPlus) != null)
             {
                 parent = FindNode(unit.MySite.ArcPlus).Nodes;
+            }
+            else if (m_siteCategories.TryGetValue(site, out category) && category?.TreeView != null)
+            {
+                parent = category.Nodes;
             }
             else if (AnyCategorySelected)
             {
@@ -225,12 +239,18 @@ namespace ValreVex.AutoLoadPlus.Controls
 
             TreeNode node = parent.Add(unit.ToString());
             node.Tag = unit;
+            if (unit is ArcPlusUnit)
+            {
+                m_siteCategories[site] = node.Parent;
+            }
+
             tvwSites.SelectedNode = node;
             UpdateNode(node);
         }
 
         /// <summary>
-        /// Removes the nodes of units that are no longer in the network, and shows every site's state again.
+        /// Removes the nodes of units that are no longer in the network, adds those of ArC-16 sub-units new to a site
+        /// in the tree, and shows every site's state again.
         /// </summary>
         public void Synchronize(IEnumerable<ArcUnit> units)
         {
@@ -238,6 +258,11 @@ namespace ValreVex.AutoLoadPlus.Controls
             foreach (TreeNode node in AllNodes(tvwSites.Nodes).Where(n => n.Tag is ArcUnit && !present.Contains((ArcUnit)n.Tag)).ToList())
             {
                 node.Remove();
+            }
+
+            foreach (ArcUnit unit in present.Where(u => FindNode(u) == null && FindNode(u.MySite.ArcPlus) != null))
+            {
+                AddUnit(unit);
             }
 
             UpdateNodes();
@@ -292,6 +317,34 @@ namespace ValreVex.AutoLoadPlus.Controls
             ArcPlusUnit arcPlus = unit.MySite.ArcPlus;
             lblStatus.Text = string.Format("{0}   Serial number {1}   Firmware {2}   {3}",
                 unit, arcPlus.SerialNumberDigits, arcPlus.FirmwareVersion, unit.MySite.SiteConnectionState);
+        }
+
+        /// <summary>
+        /// Keeps the categories, with the sites last put in each, in the user's settings.
+        /// </summary>
+        public void SaveCategories()
+        {
+            Settings.Default.SiteCategories = new XElement("Categories", SaveCategories(tvwSites.Nodes)).ToString();
+        }
+
+        private IEnumerable<XElement> SaveCategories(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().Where(n => n.Tag == null).Select(n => new XElement("Category", new XAttribute("Name", n.Text),
+                m_siteCategories.Where(p => p.Value == n).Select(p => new XElement("Site", p.Key)), SaveCategories(n.Nodes)));
+        }
+
+        private void LoadCategories(TreeNodeCollection nodes, XElement parent)
+        {
+            foreach (XElement category in parent.Elements("Category"))
+            {
+                TreeNode node = nodes.Add((string)category.Attribute("Name"));
+                foreach (XElement site in category.Elements("Site"))
+                {
+                    m_siteCategories[site.Value] = node;
+                }
+
+                LoadCategories(node.Nodes, category);
+            }
         }
 
         private TreeNode FindNode(ArcUnit unit)

@@ -60,5 +60,16 @@ namespace ValreVex.AutoLoadPlus.Properties
             get { return (string)this["ConnectionHistory"]; }
             set { this["ConnectionHistory"] = value; }
         }
+
+        /// <summary>
+        /// The site tree's categories, each with the sites ("host:port") last put in it, as XML.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("<Categories />")]
+        public string SiteCategories
+        {
+            get { return (string)this["SiteCategories"]; }
+            set { this["SiteCategories"] = value; }
+        }
     }
 }
