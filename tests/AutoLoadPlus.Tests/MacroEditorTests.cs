@@ -128,6 +128,41 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
+        public void ACommandIssuedAtTheOtherSiteOfTheNetworkIsCommittedWithThatSite()
+        {
+            using (TestDevice north = new TestDevice())
+            using (TestDevice south = new TestDevice())
+            using (MainForm form = TestSupport.ConnectMainForm(north))
+            {
+                ArcPlusUnit own = Unit(form);
+                ArcPlusUnit other = form.NetworkManager.AddSite("127.0.0.1", south.Port).ArcPlus;
+                own.UnitName = "North";
+                own.Alias = 1;
+                other.UnitName = "South";
+                other.Alias = 2;
+                ((ArcPlusCommandChannel)other.CommandChannels[0]).RaiseLabel = "Pump on";
+                form.NetworkManager.Save();
+                Assert.False(form.NetworkManager.ChangesPending);
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "Macros"), dialog =>
+                {
+                    MacroEditor editor = (MacroEditor)dialog;
+                    TestSupport.Find<ListBox>(editor, "lstMacros").SelectedIndex = 0;
+                    // The site, relay and channel of the command.
+                    Func<int, ComboBox> list = n => TestSupport.Find<ComboBox>(TestSupport.Find<FlowLayoutPanel>(editor, "flpLine").Controls.OfType<DropDownEditor>().ElementAt(n), "cboValue");
+                    WriteLine(editor, 0, "Issue a command", () =>
+                    {
+                        list(0).SelectedItem = list(0).Items.Cast<SiteListItem>().Single(site => site.SiteName == "South");
+                        list(2).SelectedIndex = 0;
+                    });
+                    TestSupport.ClickTool(editor, "CommitChanges");
+                    Code(editor).SelectedIndex = 0;
+                    Assert.Equal("South", list(0).Text);
+                    TestSupport.ClickTool(editor, "Exit");
+                });
+            }
+        }
+
+        [Fact]
         public void EveryCommandGetsAnEditorForEachParameterAndTheValidOnesApply()
         {
             using (TestDevice device = new TestDevice())

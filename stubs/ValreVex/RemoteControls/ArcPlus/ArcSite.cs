@@ -1,6 +1,8 @@
 // Stand-in for the site and network model of ValreVex.RemoteControls.ArcPlus (ArcSite, ArcPlusNetwork,
 // SiteConnectionState, SiteList, SiteListEntry). A site reaches its unit through IO/TcpConnection.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ValreVex.Core;
 using ValreVex.RemoteControls.ArcPlus.IO;
@@ -89,18 +91,26 @@ namespace ValreVex.RemoteControls.ArcPlus
             m_state = SiteConnectionState.Disconnected;
         }
 
-        /// <summary>Writes every pending change of one of this site's units and marks them written (blocks until the unit took them).</summary>
+        /// <summary>
+        /// Writes every pending change of one of this site's units and marks them written (blocks until the
+        /// unit took them); the network's units then know its name and alias.
+        /// </summary>
         public void Save(ArcUnit unit)
         {
             var changes = unit.ArcData.GetDirty();
             Connection.Write(unit.SiteLetter, changes);
             unit.ArcData.AcceptChanges(changes);
+            MyNetwork.FillSiteLists();
         }
 
-        /// <summary>Reads every value of one of this site's units again (blocks; pending changes are dropped).</summary>
+        /// <summary>
+        /// Reads every value of one of this site's units again (blocks; pending changes are dropped), the
+        /// table of sites as the network gives it.
+        /// </summary>
         public void Read(ArcUnit unit)
         {
             Connection.ReadAll(unit.SiteLetter, unit.ArcData);
+            MyNetwork.FillSiteLists();
         }
 
         public override string ToString()
@@ -137,6 +147,28 @@ namespace ValreVex.RemoteControls.ArcPlus
         public void RemoveSite(ArcSite site)
         {
             Sites.Remove(site);
+        }
+
+        /// <summary>
+        /// Lists the sites that have an alias, with their alias and name, in every ArC Plus unit's table of
+        /// sites (<see cref="ArcPlusUnit.SiteList"/>), as values read from the unit: a network of units keeps
+        /// that table itself, so it is never a change to save.
+        /// </summary>
+        internal void FillSiteLists()
+        {
+            List<ArcPlusUnit> units = Sites.Cast<ArcSite>().Select(s => s.ArcPlus).ToList();
+            List<ArcPlusUnit> aliased = units.Where(u => u.Alias != 0xFFFF).ToList();
+            foreach (ArcPlusUnit unit in units)
+            {
+                var values = new Dictionary<string, string>();
+                for (int i = 0; i < unit.SiteList.Count; i++)
+                {
+                    values.Add(ArcData.Key("SiteListAlias", i), i < aliased.Count ? aliased[i].Alias.ToString(CultureInfo.InvariantCulture) : null);
+                    values.Add(ArcData.Key("SiteListSiteName", i), i < aliased.Count ? aliased[i].UnitName : null);
+                }
+
+                unit.ArcData.Load(values);
+            }
         }
     }
 

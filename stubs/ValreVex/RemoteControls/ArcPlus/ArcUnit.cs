@@ -196,7 +196,7 @@ namespace ValreVex.RemoteControls.ArcPlus
 
         public IUserMessageCollection MacroMessages { get; }
 
-        /// <summary>The unit's table of other sites.</summary>
+        /// <summary>The unit's table of the network's sites (filled by <see cref="ArcPlusNetwork"/>).</summary>
         public ReadOnlyCollection<SiteListItem> SiteList { get; }
 
         public ReadOnlyCollection<User> UserList { get; }
