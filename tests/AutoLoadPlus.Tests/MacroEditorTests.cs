@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Drawing.Design;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -394,8 +392,11 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
-        public void PrintPreviewShowsTheMacroUnderItsListedNumber()
+        public void PrintPutsTheMacroUnderItsListedNumberOnOnePage()
         {
+            // .ci/run gives the tests a default printer that writes each job to this file.
+            string output = "/tmp/autoloadplus-print.ps";
+            File.Delete(output);
             using (TestDevice device = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(device))
             {
@@ -404,23 +405,19 @@ namespace ValreVex.AutoLoadPlus.Tests
                 StoreLine(macro, 0, MacroCommandType.Delay);
                 using (MacroEditor editor = OpenEditor(form))
                 {
-                    // With no printer here, printing stops at the printer; MacroPrinter's pages are then drawn
-                    // as a preview.
-                    TestSupport.WithModal(() => Record.Exception(() => TestSupport.ClickTool(editor, "Print")), dialog => TestSupport.ClickButton(dialog, "OK"));
-
-                    Type printer = typeof(MacroEditor).Assembly.GetType("ValreVex.AutoLoadPlus.Macros.MacroPrinter");
-                    MethodInfo printPage = printer.GetMethod("PrintPage", BindingFlags.NonPublic | BindingFlags.Static);
-                    using (Bitmap bitmap = new Bitmap(850, 1100))
-                    using (Graphics graphics = Graphics.FromImage(bitmap))
-                    {
-                        PrintPageEventArgs page = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), new PageSettings());
-                        printPage.Invoke(null, new object[] { null, page });
-                        Assert.False(page.HasMorePages);
-                    }
-
-                    Assert.EndsWith("Macro #1: \"Pump\"", (string)printer.GetField("s_header", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+                    TestSupport.WithModal(() => TestSupport.ClickTool(editor, "Print"), dialog => TestSupport.ClickButton(dialog, "OK"));
                 }
             }
+
+            for (int i = 0; i < 100 && !File.Exists(output); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
+            string printed = File.ReadAllText(output);
+            Assert.Contains("%%Pages: 1", printed);
+            Assert.Contains("Macro #1: \"Pump\")Tj", printed);
+            Assert.Contains("1: Wait", printed);
         }
 
         [Fact]
