@@ -17,16 +17,6 @@ namespace ValreVex.AutoLoadPlus.Tests
             return (ArcPlusMeterChannel)form.Navigator.GetSelectedUnit().MeterChannels[channel];
         }
 
-        private static void Connect(MainForm form, string tool, TestDevice device)
-        {
-            TestSupport.WithModal(() => TestSupport.ClickTool(form, tool), dialog =>
-            {
-                TestSupport.Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
-                TestSupport.Find<NumericUpDown>(dialog, "nudPort").Value = device.Port;
-                dialog.DialogResult = DialogResult.OK;
-            });
-        }
-
         [Fact]
         public void ConnectShowsTheUnitAndAWrongPasswordIsRefused()
         {
@@ -71,7 +61,7 @@ namespace ValreVex.AutoLoadPlus.Tests
                 Assert.False(form.NetworkManager.CanDisconnect);
                 Assert.False(form.NetworkManager.ChangesPending);
 
-                Connect(form, "Connect", device);
+                TestSupport.Connect(form, "Connect", device);
                 Assert.Single(form.NetworkManager.SiteList);
                 Assert.Single(TestSupport.Find<TreeView>(form, "tvwSites").Nodes);
             }
@@ -178,7 +168,7 @@ namespace ValreVex.AutoLoadPlus.Tests
 
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == null);
                 TestSupport.WithModal(() => TestSupport.ClickTool(form, "DisconnectAllSites"), box => TestSupport.ClickButton(box, "No"));
-                Connect(form, "Connect", device);
+                TestSupport.Connect(form, "Connect", device);
                 TestSupport.ClickTool(form, "Exit");
                 using (MainForm again = TestSupport.ConnectMainForm(device))
                 {
@@ -201,7 +191,7 @@ namespace ValreVex.AutoLoadPlus.Tests
             using (TestDevice second = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(first))
             {
-                Connect(form, "AddSite", second);
+                TestSupport.Connect(form, "AddSite", second);
                 Assert.Equal(second.Server.SerialNumber, ((ArcPlusUnit)form.Navigator.GetSelectedUnit()).SerialNumber);
                 Assert.Equal(2, form.NetworkManager.SiteList.GetArcPlusCount());
 

@@ -95,13 +95,21 @@ namespace ValreVex.AutoLoadPlus.Tests
             Initialize();
             MainForm form = new MainForm();
             form.CreateControl();
-            WithModal(() => ClickTool(form, "Connect"), dialog =>
+            Connect(form, "Connect", device);
+            return form;
+        }
+
+        /// <summary>
+        /// Clicks a tool of the main window that asks for a site's address (Connect, Add Site) and gives it the device's.
+        /// </summary>
+        public static void Connect(MainForm form, string tool, TestDevice device)
+        {
+            WithModal(() => ClickTool(form, tool), dialog =>
             {
                 Find<ComboBox>(dialog, "cboHost").Text = "127.0.0.1";
                 Find<NumericUpDown>(dialog, "nudPort").Value = device.Port;
                 dialog.DialogResult = DialogResult.OK;
             });
-            return form;
         }
 
         /// <summary>
