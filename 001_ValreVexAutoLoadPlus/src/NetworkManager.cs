@@ -20,7 +20,8 @@ namespace ValreVex.AutoLoadPlus
         private readonly ObservableCollection<string> m_savedConnections;
 
         /// <summary>
-        /// The ArC-16 sub-units removed, whose values go back to their defaults on Save (the unit then forgets them).
+        /// The ArC-16 sub-units removed, whose values go back to their defaults on Save (the unit then forgets them),
+        /// before the units of the site list, so a unit added again at a removed letter keeps its values.
         /// </summary>
         private readonly List<ArcUnit> m_removedArc16Units = new List<ArcUnit>();
 
@@ -105,7 +106,7 @@ namespace ValreVex.AutoLoadPlus
 
         private IEnumerable<ArcUnit> Units
         {
-            get { return m_siteList.Select(e => e.Unit).Concat(m_removedArc16Units); }
+            get { return m_removedArc16Units.Concat(m_siteList.Select(e => e.Unit)); }
         }
 
         private static bool IsConnected(ArcSite site)

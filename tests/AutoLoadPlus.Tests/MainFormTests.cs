@@ -228,10 +228,30 @@ namespace ValreVex.AutoLoadPlus.Tests
                 Assert.Equal(NavigatorSelectionType.ConnectedArc16, form.Navigator.SelectedNodeType);
 
                 TestSupport.WithModal(() => TestSupport.ClickTool(form, "RemoveSite"), box => TestSupport.ClickButton(box, "Yes"));
+                TestSupport.Find<TreeView>(form, "tvwSites").SelectedNode = TestSupport.Find<TreeView>(form, "tvwSites").Nodes[0];
+                form.ToggleToolbar();
+                TestSupport.WithModal(() => TestSupport.ClickTool(form, "AddArc16"), dialog =>
+                {
+                    TestSupport.Find<TextBox>(dialog, "txtName").Text = "Gate";
+                    dialog.DialogResult = DialogResult.OK;
+                });
                 TestSupport.ClickTool(form, "Save");
                 using (MainForm again = TestSupport.ConnectMainForm(device))
                 {
-                    Assert.Single(again.NetworkManager.SiteList);
+                    TreeView tree = TestSupport.Find<TreeView>(again, "tvwSites");
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single();
+                    again.ToggleToolbar();
+                    ArcUnit gate = (ArcUnit)tree.SelectedNode.Tag;
+                    Assert.Equal(arc16.SiteLetter, gate.SiteLetter);
+                    Assert.Equal("Gate", gate.UnitName);
+                    Assert.Equal(16, gate.ChannelCount);
+                    TestSupport.WithModal(() => TestSupport.ClickTool(again, "RemoveSite"), box => TestSupport.ClickButton(box, "Yes"));
+                    TestSupport.ClickTool(again, "Save");
+                }
+
+                using (MainForm last = TestSupport.ConnectMainForm(device))
+                {
+                    Assert.Single(last.NetworkManager.SiteList);
                 }
             }
         }
