@@ -222,13 +222,14 @@ namespace ValreVex.AutoLoadPlus.Tests
                 }
 
                 TestSupport.ClickTool(form, "Reconnect");
-                ArcUnit arc16 = (ArcUnit)TestSupport.Find<TreeView>(form, "tvwSites").Nodes[0].Nodes.Cast<TreeNode>().Single().Tag;
+                TreeView sites = TestSupport.Find<TreeView>(form, "tvwSites");
+                ArcUnit arc16 = (ArcUnit)sites.Nodes[0].Nodes.Cast<TreeNode>().Single().Tag;
                 Assert.Equal("Tower", arc16.UnitName);
                 Assert.Equal(16, arc16.ChannelCount);
                 Assert.Equal(NavigatorSelectionType.ConnectedArc16, form.Navigator.SelectedNodeType);
 
                 TestSupport.WithModal(() => TestSupport.ClickTool(form, "RemoveSite"), box => TestSupport.ClickButton(box, "Yes"));
-                TestSupport.Find<TreeView>(form, "tvwSites").SelectedNode = TestSupport.Find<TreeView>(form, "tvwSites").Nodes[0];
+                sites.SelectedNode = sites.Nodes[0];
                 form.ToggleToolbar();
                 TestSupport.WithModal(() => TestSupport.ClickTool(form, "AddArc16"), dialog =>
                 {
