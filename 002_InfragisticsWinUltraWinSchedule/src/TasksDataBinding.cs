@@ -493,7 +493,8 @@ namespace Infragistics.Win.UltraWinSchedule {
                 this.WireDataSource( false );
 
                 // Wrapped in BeginEdit and EndEdit so that the row commits the change as one edit;
-                // the finally block ends the edit even when SetValue fails.
+                // the finally block ends the edit and switches source notifications back on even
+                // when SetValue fails.
                 DataBindingsBase.BeginEdit( dataItem );
 
                 try {
@@ -516,9 +517,8 @@ namespace Infragistics.Win.UltraWinSchedule {
 
                 } finally {
                     DataBindingsBase.EndEdit( dataItem );
+                    this.WireDataSource( true );
                 }
-
-                this.WireDataSource( true );
 
                 return true;
             }
@@ -1026,11 +1026,14 @@ namespace Infragistics.Win.UltraWinSchedule {
             public override int Count { get { return this.FlatList.Count; } }
 
             /// <summary>
-            /// The index is taken as a position in the root collection.
+            /// The index is a position in the flat list, so the task there is removed from the
+            /// collection that holds it: the root collection or its parent's Tasks.
             /// </summary>
             public override void RemoveAt( int index ) {
+                Task task = this.FlatList[ index ];
                 this.flatList = null;
-                this.tasks.RemoveHelper( index, TasksCollection.Notification.All, false, false );
+                TasksCollection parentTasks = task.Parent == null ? this.tasks : task.Parent.Tasks;
+                parentTasks.RemoveHelper( parentTasks.IndexOf( task ), TasksCollection.Notification.All, false, false );
             }
 
             public override object this[int index] {

@@ -76,6 +76,25 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
+        public void PlusXDeviceFileSkipsACommentAndARepeatedChannelNumber()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<PlusXDevice><DeviceInfo><DeviceID>7</DeviceID></DeviceInfo>" +
+                "<Meters><!-- sensors --><Channel><ChannelNumber>1</ChannelNumber></Channel></Meters>" +
+                "<Status><Channel><ChannelNumber>1</ChannelNumber></Channel><Channel><ChannelNumber>2</ChannelNumber></Channel></Status></PlusXDevice>");
+            PlusXDevice device = null;
+            string message = null;
+
+            TestSupport.WithModal(() => device = new PlusXDevice(file), box => { message = TestSupport.Text(box); TestSupport.ClickButton(box, "OK"); });
+
+            File.Delete(file);
+            Assert.Contains("Channel number 1 is invalid", message);
+            Assert.Equal(new[] { 1 }, device.MeterChannels.Select(c => c.Number));
+            Assert.Equal(new[] { 2 }, device.StatusChannels.Select(c => c.Number));
+            Assert.Same(device.MeterChannels[1], device.FindChannel(1));
+        }
+
+        [Fact]
         public void ImportArc16CopiesTheTickedSettings()
         {
             byte[] image = new byte[0x140 * 8];

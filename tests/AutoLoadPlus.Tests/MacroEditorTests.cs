@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ValreVex.AutoLoadPlus.Macros;
 using ValreVex.AutoLoadPlus.Macros.Controls;
 using ValreVex.RemoteControls.ArcPlus;
+using ValreVex.RemoteControls.ArcPlus.Esi;
 using ValreVex.RemoteControls.ArcPlus.Macros;
 using Xunit;
 
@@ -222,6 +223,46 @@ namespace ValreVex.AutoLoadPlus.Tests
         }
 
         [Fact]
+        public void StoredPhraseAndLargestConstantAreShownAgainInTheirEditors()
+        {
+            using (TestDevice device = new TestDevice())
+            using (MainForm form = TestSupport.ConnectMainForm(device))
+            {
+                ArcPlusMacro macro = Unit(form).Macros[0];
+                IMacroCommand speak = CommandFactory.Create(macro, MacroCommandType.Speak, 0);
+                ((IMacroParameterValue<EsiPhrase>)speak.FindParameter(ParameterType.EsiPhrase)).Value = EsiPhrase.Parse("alarm seven");
+                macro.Lines[0].Code = speak.GetBytes();
+                using (MacroEditor editor = OpenEditor(form))
+                {
+                    Code(editor).SelectedIndex = 0;
+                    string phrase = null;
+                    TestSupport.WithModal(() => TestSupport.Find<Button>(editor, "btnEdit").PerformClick(), dialog =>
+                    {
+                        phrase = TestSupport.Find<Label>(dialog, "lblPreview").Text;
+                        TestSupport.ClickButton(dialog, "OK");
+                    });
+                    Assert.Equal("alarm seven", phrase);
+
+                    // The constant is stored as a float, which rounds int.MaxValue up past the box's maximum.
+                    WriteLine(editor, 1, "Set a value", () =>
+                    {
+                        Control[] sides = TestSupport.Find<FlowLayoutPanel>(editor, "flpLine").Controls.OfType<LeftSideTypedValueEditor>().ToArray();
+                        TestSupport.Find<ComboBox>(sides[0], "cboValueType").SelectedIndex = 2;
+                        TestSupport.Find<ComboBox>(sides[0], "cboTarget").SelectedIndex = 0;
+                        Control right = sides.OfType<RightSideTypedValueEditor>().Single();
+                        TestSupport.Find<ComboBox>(right, "cboValueType").SelectedIndex = 3;
+                        TestSupport.Find<NumericUpDown>(right, "nudConstant").Value = int.MaxValue;
+                    });
+                    Code(editor).SelectedIndex = 0;
+                    Code(editor).SelectedIndex = 1;
+                    Control shown = TestSupport.Find<FlowLayoutPanel>(editor, "flpLine").Controls.OfType<RightSideTypedValueEditor>().Single();
+                    Assert.Equal(int.MaxValue, TestSupport.Find<NumericUpDown>(shown, "nudConstant").Value);
+                    TestSupport.WithModal(() => editor.Close(), box => TestSupport.ClickButton(box, "No"));
+                }
+            }
+        }
+
+        [Fact]
         public void ScheduleDialogRefusesAScheduleTheUnitDoesNotAllow()
         {
             using (MacroScheduleDialog dialog = new MacroScheduleDialog(new MacroSchedule(MacroScheduleType.OnDemand, true, 0)))
@@ -345,11 +386,13 @@ namespace ValreVex.AutoLoadPlus.Tests
             using (TestDevice device = new TestDevice())
             using (MainForm form = TestSupport.ConnectMainForm(device))
             {
-                ArcPlusMacro macro = Unit(form).Macros[0];
+                // The last macro, listed after the first empty one; cleared, it is no longer listed.
+                ArcPlusMacro macro = Unit(form).Macros[99];
                 macro.Name = "Pump";
                 StoreLine(macro, 0, MacroCommandType.Delay);
                 using (MacroEditor editor = OpenEditor(form))
                 {
+                    TestSupport.Find<ListBox>(editor, "lstMacros").SelectedIndex = 1;
                     TestSupport.WithModal(() => TestSupport.ClickTool(editor, "Clear"), box => TestSupport.ClickButton(box, "Yes"));
                     Assert.Equal(string.Empty, macro.Name);
                     Assert.True(macro.Lines[0].IsBlank);

@@ -220,17 +220,24 @@ namespace ValreVex.AutoLoadPlus.Tests
                     unit.SnmpAsManager.V1Traps[i].Device = 0;
                 }
 
-                unit.SnmpAsManager.V2Traps[0].Device = 0;
-                unit.SnmpAsManager.V2Traps[0].Oid = oid;
-                unit.SnmpAsManager.V2Traps[0].OidLength = (byte)oid.Length;
+                // Device 1 has no MIB of its own, so its trap is named from the MIB folder's files.
+                MainForm.SnmpDeviceToMib.Set(unit.Alias, 1, string.Empty);
+                for (int i = 0; i < 2; i++)
+                {
+                    unit.SnmpAsManager.V2Traps[i].Device = (byte)i;
+                    unit.SnmpAsManager.V2Traps[i].Oid = oid;
+                    unit.SnmpAsManager.V2Traps[i].OidLength = (byte)oid.Length;
+                }
 
                 dialog.LoadSettings(unit, form.NetworkManager);
-                string shown = TestSupport.Find<ListView>(dialog, "lvwDevices").Items[40].SubItems[1].Text;
+                ListView traps = TestSupport.Find<ListView>(dialog, "lvwDevices");
+                string[] shown = { traps.Items[40].SubItems[1].Text, traps.Items[41].SubItems[1].Text };
                 dialog.SaveSettings(unit);
 
-                Assert.Equal("v2: alpHighReflectedPower", shown);
+                Assert.Equal(new[] { "v2: alpHighReflectedPower", "v2: alpHighReflectedPower" }, shown);
                 Assert.Equal(oid, unit.SnmpAsManager.V2Traps[0].Oid);
-                Assert.Equal(255, unit.SnmpAsManager.V2Traps[1].Device);
+                Assert.Equal(1, unit.SnmpAsManager.V2Traps[1].Device);
+                Assert.Equal(255, unit.SnmpAsManager.V2Traps[2].Device);
                 Assert.Equal(0, unit.SnmpAsManager.V1Traps[39].Device);
             }
         }

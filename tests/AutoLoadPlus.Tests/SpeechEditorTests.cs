@@ -82,6 +82,15 @@ namespace ValreVex.AutoLoadPlus.Tests
             typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.ContextMenuStrip, new object[] { new ToolStripItemClickedEventArgs(item) });
         }
 
+        /// <summary>
+        /// Right-clicks the grid at a point, as a user does to open its context menu.
+        /// </summary>
+        private static void RightClick(DataGridView grid, System.Drawing.Point point)
+        {
+            typeof(DataGridView).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
+        }
+
         private static string CachePath(ArcPlusUnit unit)
         {
             return Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Vocab], unit.SerialNumberDigits + ".bin");
@@ -151,6 +160,20 @@ namespace ValreVex.AutoLoadPlus.Tests
                 Assert.Equal(new[] { "Annex" }, Shown(form));
                 Project project = AppSettings.currentProject;
                 Assert.Equal(samples, project.data.Read(project.customSpeechDataFileName, project.index[Project.FirstCustomIndex]));
+
+                // A folder without the vocabulary files is not uploaded, and the upload says it failed.
+                string empty = TempFolder();
+                SpeechUpload upload = new SpeechUpload(empty, unit.MySite);
+                DialogResult result = DialogResult.None;
+                using (System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false))
+                {
+                    upload.ProgressUpdate += (sender, e) => { result = e.Result; done.Set(); };
+                    upload.Start();
+                    Assert.True(done.WaitOne(10000));
+                }
+
+                Assert.Equal(DialogResult.Cancel, result);
+                Directory.Delete(empty);
                 Directory.Delete(Path.GetDirectoryName(wav), true);
                 Close(form, unit);
             }
@@ -199,6 +222,13 @@ namespace ValreVex.AutoLoadPlus.Tests
 
                 ClickMenu(grid, "Delete");
                 Assert.Equal(new[] { "Lobby" }, Shown(form));
+
+                // The menu acts on a right-clicked word; off the words it is disabled.
+                RightClick(grid, new System.Drawing.Point(5, grid.Height - 5));
+                Assert.False(grid.ContextMenuStrip.Enabled);
+                System.Drawing.Rectangle lobby = grid.GetCellDisplayRectangle(0, 0, false);
+                RightClick(grid, new System.Drawing.Point(lobby.X + 5, lobby.Y + 5));
+                Assert.True(grid.ContextMenuStrip.Enabled);
                 Directory.Delete(folder, true);
                 Close(form, unit);
             }

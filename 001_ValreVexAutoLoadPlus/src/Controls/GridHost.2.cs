@@ -277,7 +277,8 @@ namespace ValreVex.AutoLoadPlus.Controls
                 e.Cancel = true;
             }
 
-            if (m_columns[e.Cell.Column.Key] is DecimalPlaceColumn)
+            // An emptied cell stays cancelled in the branches below; only a limit cell takes it.
+            if ((m_columns[e.Cell.Column.Key] is DecimalPlaceColumn) && !e.Cancel)
             {
                 using (DecimalPlaceChangeDialog d = new DecimalPlaceChangeDialog(
                     m_unit.MeterChannels[(int)e.Cell.Row.GetCellValue("ChannelNumber") - 1] as ArcPlusMeterChannel,
@@ -318,7 +319,7 @@ namespace ValreVex.AutoLoadPlus.Controls
                 }
                 if (e.Cancel) MessageBox.Show(this, String.Format("Please enter a value between {0} and {1}.", neglimit, limit), e.Cell.Column.Header.Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            else if ((m_columns[e.Cell.Column.Key] is MeterValueColumn) && (m_columns[e.Cell.Column.Key] is MeterValueColumn))
+            else if ((m_columns[e.Cell.Column.Key] is MeterValueColumn) && !e.Cancel)
             {
                 // When editing the 'From' field, verify that the entered value is also legal
                 var chan = m_unit.MeterChannels[(int)e.Cell.Row.GetCellValue("ChannelNumber") - 1] as ArcPlusMeterChannel;

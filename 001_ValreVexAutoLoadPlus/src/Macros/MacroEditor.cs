@@ -241,9 +241,9 @@ namespace ValreVex.AutoLoadPlus.Macros
             {
                 m_selectedMacro.Clear();
                 m_selectedMacro.Name = "";
+                LoadMacro(m_selectedMacro); // Reload the macro, so its old line edits are dropped
                 LoadMacroList();
                 lstMacros.SelectedIndex = 0;
-                LoadMacro(m_selectedMacro); // Reload the macro
             }
         }
 

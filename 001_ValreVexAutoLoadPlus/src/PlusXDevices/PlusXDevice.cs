@@ -61,18 +61,18 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
 
             if (meterNode != null)
             {
-                // The cast in foreach throws on a non-element child such as a comment, and that
-                // exception is not caught here.
-                foreach (XmlElement node in meterNode.ChildNodes)
+                // Only the element children are channels, so a comment among them is skipped.
+                foreach (XmlElement node in meterNode.SelectNodes("*"))
                 {
                     try
                     {
                         PlusXMeterChannel channel = new PlusXMeterChannel(path, node);
+                        // Channel numbers share one key space across all three kinds; a repeated
+                        // number disables the channel, as an invalid number does.
+                        if (m_allChannels.ContainsKey(channel.Number))
+                            throw new PlusXChannelNumberException(channel.Number);
                         MeterChannels.Add(channel);
 
-                        // Channel numbers share one key space across all three kinds; a repeated
-                        // number throws ArgumentException from Add, which this catch does not
-                        // handle, after the channel was already added to its own collection.
                         m_allChannels.Add(channel.Number, channel);
                     }
                     catch(PlusXChannelException ex) {
@@ -83,11 +83,13 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
 
             if (statusNode != null)
             {
-                foreach (XmlElement node in statusNode.ChildNodes)
+                foreach (XmlElement node in statusNode.SelectNodes("*"))
                 {
                     try
                     {
                         PlusXStatusChannel channel = new PlusXStatusChannel(path, node);
+                        if (m_allChannels.ContainsKey(channel.Number))
+                            throw new PlusXChannelNumberException(channel.Number);
                         StatusChannels.Add(channel);
 
                         m_allChannels.Add(channel.Number, channel);
@@ -101,11 +103,13 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
 
             if (commandNode != null)
             {
-                foreach (XmlElement node in commandNode.ChildNodes)
+                foreach (XmlElement node in commandNode.SelectNodes("*"))
                 {
                     try
                     {
                         PlusXCommandChannel channel = new PlusXCommandChannel(path, node);
+                        if (m_allChannels.ContainsKey(channel.Number))
+                            throw new PlusXChannelNumberException(channel.Number);
                         CommandChannels.Add(channel);
 
                         m_allChannels.Add(channel.Number, channel);

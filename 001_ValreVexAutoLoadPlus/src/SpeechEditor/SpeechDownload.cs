@@ -106,7 +106,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
                     if (Download(CustomVocabXmlFile, 0.0) && Download(CustomVocabIndexFile, 0.33) && Download(CustomVocabDataFile, 0.66))
                     {
                         // The files are assembled in a fresh random temp folder so they can be
-                        // packed under their expected names.
+                        // packed under their expected names; the folder is deleted once packed.
                         string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
                         Directory.CreateDirectory(path);
                         File.Copy(m_TempFile[0], Path.Combine(path, CustomVocabXmlFile));
@@ -140,6 +140,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
                         sourceFilenames[3] = Path.Combine(path, signatureFilename);
                         string combinedFilePath = Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Vocab], SerialNumber + ".bin");
                         CombinedSpeechFile.TrySave(combinedFilePath, sourceFilenames);
+                        Directory.Delete(path, true);
                         // Reopens the saved combined file so SelectedPath points at the folder
                         // extracted from it rather than the temp folder.
                         rootPath = CombinedSpeechFile.TryOpen(combinedFilePath);

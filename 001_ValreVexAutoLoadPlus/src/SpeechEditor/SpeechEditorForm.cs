@@ -145,12 +145,13 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             if (site != null)
             {
                 SpeechUpload upload = new SpeechUpload(Path, site);
-                ProgressDialog dialog = new ProgressDialog("Uploading Custom Vocabulary", upload);
-
-                // True is returned only when the progress dialog ends with OK. Any other result
-                // counts as failure.
-                if (dialog.ShowDialog() == DialogResult.OK)
-                    return true;
+                using (ProgressDialog dialog = new ProgressDialog("Uploading Custom Vocabulary", upload))
+                {
+                    // True is returned only when the progress dialog ends with OK. Any other result
+                    // counts as failure.
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        return true;
+                }
             }
 
             return false;
@@ -161,7 +162,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             if (e.Button == MouseButtons.Right)
             {
                 // Header clicks report a negative row or column. Without this guard, indexing Rows
-                // or Cells would throw.
+                // or Cells would throw; dgvWords_MouseDown disables the menu for them.
                 if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
 
                 clickedRow = e.RowIndex;
@@ -172,6 +173,14 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
                 // cell area.
                 this.cms.Enabled = (!AppSettings.currentProject.IsSystemWord((string)selectedCell.Value));
             }
+        }
+
+        private void dgvWords_MouseDown(object sender, MouseEventArgs e)
+        {
+            // A right click off the cells (a header or the empty area) picks no word, so the menu
+            // opens disabled instead of acting on the word picked before.
+            if (e.Button == MouseButtons.Right && this.dgvWords.HitTest(e.X, e.Y).Type != DataGridViewHitTestType.Cell)
+                this.cms.Enabled = false;
         }
 
         private void cms_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -341,27 +350,28 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             this.m_MyArcUnit = arcUnit.MySite;
 
             SpeechDownload forDownload = new SpeechDownload(arcUnit.MySite);
-            ProgressDialog dialog = new ProgressDialog("Downloading Custom Vocabulary", forDownload);
-
-            // If the download dialog is cancelled or fails, the current project is left as it was.
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (ProgressDialog dialog = new ProgressDialog("Downloading Custom Vocabulary", forDownload))
             {
-                Models.Project newProject = new Models.Project();
-                if (newProject.Open(forDownload.SelectedPath))
+                // If the download dialog is cancelled or fails, the current project is left as it was.
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    AppSettings.currentProject = newProject;
-                    AppSettings.currentProjectFolder = newProject.folderPath;
-                    dgvWords.DataSource = newProject.vocabulary;
-                    dgvWords.Visible = true;
-                    updateGrid();
-                    this.btnUpload.Enabled = true;
-                }
-                else
-                {
-                    AppSettings.currentProject = new Models.Project();
-                    dgvWords.DataSource = newProject.vocabulary;
-                    dgvWords.Visible = true;
-                    updateGrid();
+                    Models.Project newProject = new Models.Project();
+                    if (newProject.Open(forDownload.SelectedPath))
+                    {
+                        AppSettings.currentProject = newProject;
+                        AppSettings.currentProjectFolder = newProject.folderPath;
+                        dgvWords.DataSource = newProject.vocabulary;
+                        dgvWords.Visible = true;
+                        updateGrid();
+                        this.btnUpload.Enabled = true;
+                    }
+                    else
+                    {
+                        AppSettings.currentProject = new Models.Project();
+                        dgvWords.DataSource = newProject.vocabulary;
+                        dgvWords.Visible = true;
+                        updateGrid();
+                    }
                 }
             }
         }
@@ -398,55 +408,57 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
 
         private void btnDownload_Click_1(object sender, EventArgs e)
         {
-            ArcPlusSelectDlg dbx = new ArcPlusSelectDlg();
-
-            dbx.LoadArcPlusList(m_Sites);
-
-            if (dbx.ShowDialog() == DialogResult.OK)
+            using (ArcPlusSelectDlg dbx = new ArcPlusSelectDlg())
             {
-                DownloadCustomSpeech(dbx.SelectedSite.ArcPlus);
-                this.btnUpload.Enabled = true;
-                this.btnSaveAs.Enabled = true;
-                this.button3.Enabled = true;
+                dbx.LoadArcPlusList(m_Sites);
+
+                if (dbx.ShowDialog() == DialogResult.OK)
+                {
+                    DownloadCustomSpeech(dbx.SelectedSite.ArcPlus);
+                    this.btnUpload.Enabled = true;
+                    this.btnSaveAs.Enabled = true;
+                    this.button3.Enabled = true;
+                }
             }
         }
 
         private void btnUpload_Click(object sender, EventArgs e)
         {
-            ArcPlusSelectDlg dbx = new ArcPlusSelectDlg();
-
-            dbx.LoadArcPlusList(m_Sites);
-
-            if (dbx.ShowDialog() == DialogResult.OK)
+            using (ArcPlusSelectDlg dbx = new ArcPlusSelectDlg())
             {
-                // The packed file is named after the selected unit's serial digits and kept in the
-                // Vocab user folder.
-                string path = Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Vocab], dbx.SelectedSite.ArcPlus.SerialNumberDigits + ".bin");
-                // SaveAs returns false when no vocabulary is loaded, and the upload stops here
-                // before anything is sent.
-                if (!AppSettings.currentProject.SaveAs(path, true))
-                {
-                    MessageBox.Show("No speech file is loaded.", "Empty Speech File");
-                    return;
-                }
+                dbx.LoadArcPlusList(m_Sites);
 
-                try
+                if (dbx.ShowDialog() == DialogResult.OK)
                 {
-                    // The order matters. The data is cleaned, the combined file is unpacked and
-                    // reopened, and then that project's folder is uploaded. The upload therefore
-                    // sends what was just packed, not the in-memory state.
-                    AppSettings.currentProject.data.Clean(AppSettings.currentProject.customSpeechDataFileName, AppSettings.currentProject.index, AppSettings.currentProject.words);
-                    
+                    // The packed file is named after the selected unit's serial digits and kept in the
+                    // Vocab user folder.
+                    string path = Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Vocab], dbx.SelectedSite.ArcPlus.SerialNumberDigits + ".bin");
+                    // SaveAs returns false when no vocabulary is loaded, and the upload stops here
+                    // before anything is sent.
+                    if (!AppSettings.currentProject.SaveAs(path, true))
+                    {
+                        MessageBox.Show("No speech file is loaded.", "Empty Speech File");
+                        return;
+                    }
 
-                    string unpackedPath = CombinedSpeechFile.Open(path);
-                    AppSettings.currentProject.Open(unpackedPath);
-                    UploadCustomVocabularyToSite(AppSettings.currentProject.folderPath, dbx.SelectedSite);
-                    // The project is repacked to the same path after the upload.
-                    AppSettings.currentProject.SaveAs(path, true);
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message, "Unable to write the data file");
+                    try
+                    {
+                        // The order matters. The data is cleaned and packed again, the combined file is
+                        // unpacked and reopened, and then that project's folder is uploaded. The upload
+                        // therefore sends what was just packed, not the in-memory state.
+                        AppSettings.currentProject.data.Clean(AppSettings.currentProject.customSpeechDataFileName, AppSettings.currentProject.index, AppSettings.currentProject.words);
+                        AppSettings.currentProject.SaveAs(path, true);
+
+                        string unpackedPath = CombinedSpeechFile.Open(path);
+                        AppSettings.currentProject.Open(unpackedPath);
+                        UploadCustomVocabularyToSite(AppSettings.currentProject.folderPath, dbx.SelectedSite);
+                        // The project is repacked to the same path after the upload.
+                        AppSettings.currentProject.SaveAs(path, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Unable to write the data file");
+                    }
                 }
             }
         }
@@ -517,6 +529,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             this.dgvWords.CellDoubleClick += dgvWords_CellDoubleClick;
             this.dgvWords.CellEndEdit += dgvWords_CellEndEdit;
             this.dgvWords.CellMouseDown += dgvWords_CellMouseDown;
+            this.dgvWords.MouseDown += dgvWords_MouseDown;
 
             // chkShowSystemPhrases
             this.chkShowSystemPhrases.AutoSize = true;

@@ -71,6 +71,10 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             {
                 m_ErrorMessage = "Not connected.";
             }
+            catch (IOException e)
+            {
+                m_ErrorMessage = e.Message;
+            }
             finally
             {
                 m_site.Connection.KeepAlive = oldConnectionKeepAliveState;
@@ -129,11 +133,11 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             m_Total = Total;
             doneUploading = false;
             TcpConnection connection = m_site.Connection as TcpConnection;
+            // Reading the file throws if it is missing, before any handler is attached; Run reports
+            // the failure.
+            byte[] bytes = File.ReadAllBytes(Filename);
             connection.FileUploadStatus += new EventHandler<FileLoadStatusEventArgs>(connection_FileUploadStatus);
             connection.FileUploaded += new EventHandler<FileUploadFinishedEventArgs>(connection_FileUploaded);
-            // Reading the file throws if it is missing, and only the exception types caught in Run
-            // are handled there.
-            byte[] bytes = File.ReadAllBytes(Filename);
             connection.RequestFileUpload(Path.GetFileName(Filename), bytes.Length);
             connection.SendFile(bytes);
             // Each status callback also signals the event, so the 10 second timeout applies to the
@@ -147,6 +151,9 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             }
             if (!doneUploading)
             {
+                // The handlers are detached here, since no FileUploaded came to detach them.
+                connection.FileUploadStatus -= new EventHandler<FileLoadStatusEventArgs>(connection_FileUploadStatus);
+                connection.FileUploaded -= new EventHandler<FileUploadFinishedEventArgs>(connection_FileUploaded);
                 m_ErrorMessage = "Error uploading file.";
                 return false;
             }

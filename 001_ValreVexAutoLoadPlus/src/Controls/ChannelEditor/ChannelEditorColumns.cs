@@ -143,9 +143,8 @@ namespace ValreVex.AutoLoadPlus.Controls.ChannelEditor
          // the cell's right edge; a form narrower than the column moves right instead.
          x -= (form.Width - cell.Column.Width);
 
-         // The test uses the primary screen's working area, so on another monitor the flip above
-         // the cell follows the primary screen's bottom.
-         if (y + form.Height > Screen.PrimaryScreen.WorkingArea.Bottom)
+         // The test uses the working area of the screen that shows the grid.
+         if (y + form.Height > Screen.FromControl(grid).WorkingArea.Bottom)
          {
             // Moving up by the cell height and the form height places the form's bottom at the
             // cell's top; for example, y of 900 with a 20 pixel cell and a 300 pixel form gives

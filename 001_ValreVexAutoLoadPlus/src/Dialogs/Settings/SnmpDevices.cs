@@ -152,7 +152,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
         /// <summary>
         /// Testing aid. Points every status, meter and raise/lower OID at the selected device and
         /// switches all meter and status channels to SNMP proxy mode. It needs a selected row,
-        /// which the toolbar does not enforce for this tool.
+        /// which the toolbar enforces.
         /// </summary>
         private void FillChannels()
         {
@@ -387,11 +387,12 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
             // Add is enabled only while GetNextFreeIndex finds a slot, so AddSnmpDevice never
             // receives -1 through the toolbar.
             utmSnmpDevices.Tools["Add"].SharedProps.Enabled = GetNextFreeIndex() >= 0;
-            // Edit, Delete and Show all read SelectedItems[0], so they stay enabled only while a
-            // row is selected.
+            // Edit, Delete, Show and FillChannels all read SelectedItems[0], so they stay enabled
+            // only while a row is selected.
             utmSnmpDevices.Tools["Edit"].SharedProps.Enabled = lvwDevices.SelectedItems.Count > 0;
             utmSnmpDevices.Tools["Delete"].SharedProps.Enabled = lvwDevices.SelectedItems.Count > 0;
             utmSnmpDevices.Tools["Show"].SharedProps.Enabled = lvwDevices.SelectedItems.Count > 0;
+            utmSnmpDevices.Tools["FillChannels"].SharedProps.Enabled = lvwDevices.SelectedItems.Count > 0;
             // TestFill and FillChannels appear only in testing builds.
             utmSnmpDevices.Tools["TestFill"].SharedProps.Visible = Program.Testing;
             utmSnmpDevices.Tools["FillChannels"].SharedProps.Visible = Program.Testing;

@@ -307,9 +307,9 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
                             this.cboTarget.SelectedIndex = value.Channel;
                             break;
                         case MacroValueType.Constant:
-                            // A stored float outside the range set in the constructor makes
-                            // NumericUpDown throw on assignment.
-                            this.nudConstant.Value = (decimal)value.Value;
+                            // A stored float can round past the range set in the constructor
+                            // (2147483647 is stored as 2147483648), so it is kept within it.
+                            this.nudConstant.Value = Math.Max(this.nudConstant.Minimum, Math.Min(this.nudConstant.Maximum, (decimal)value.Value));
                             break;
                     }
                 }

@@ -157,10 +157,16 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
             try
             {
                 // The MIB mapped to this device loads first, and then every file in the MIBs
-                // folder loads. A file that fails to load is skipped, and the other files still
-                // load.
+                // folder loads. A file that fails to load (or no mapped MIB) is skipped, and the
+                // other files still load.
                 string utilityMibFilename = MainForm.SnmpDeviceToMib.Get(m_unit.Alias, SnmpDeviceIndex);
-                b.LoadMib(Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], utilityMibFilename));
+                try
+                {
+                    b.LoadMib(Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], utilityMibFilename));
+                }
+                catch (Exception)
+                {
+                }
 
                 foreach (string path in Directory.GetFiles(Paths.UserFolders[AutoLoadUserFolder.Mibs]))
                 {
