@@ -262,12 +262,12 @@ namespace Infragistics.Win.UltraWinSchedule {
                 if ( hadOldProperty && this.OwnerCalendarInfo != null ) {
                     // Dirty all of the relevant task properties.
                     //
-                    TasksCollection appts = this.OwnerCalendarInfo.Tasks;
+                    TasksCollection tasks = this.OwnerCalendarInfo.Tasks;
                     // Only the root collection is walked here; child tasks are not visited by this
                     // loop.
-                    for ( int i = 0; i < appts.Count; i++ ) {
-                        Task appt = appts[i];
-                        appt.DirtyBoundPropertyValue( propId );
+                    for ( int i = 0; i < tasks.Count; i++ ) {
+                        Task task = tasks[i];
+                        task.DirtyBoundPropertyValue( propId );
                     }
 
                 }
@@ -329,8 +329,6 @@ namespace Infragistics.Win.UltraWinSchedule {
 
             IDataBoundItem boundItem = task as IDataBoundItem;
             object dataItem = boundItem != null ? boundItem.ListObject : null;
-
-            UltraCalendarInfo ci = this.OwnerCalendarInfo;
 
             PropertyDescriptor desc = this.PropertyDescriptors[(int)propId];
             if ( desc == null )
@@ -920,8 +918,7 @@ namespace Infragistics.Win.UltraWinSchedule {
             // universal time, Local otherwise. The flag marks this save as going to the data
             // source.
             TasksDataBindingStreamingContext context = new TasksDataBindingStreamingContext(this.DateSerializationMode == DateSerializationMode.SerializeDatesAsUniversalTime ? DateTimeKind.Utc : DateTimeKind.Local, true);
-            byte[] b = task.Save( context );
-            return b;
+            return task.Save( context );
         }
 
         #region TasksAdapter Class
