@@ -30,7 +30,7 @@ namespace ValreVex.AutoLoadPlus.Controls
             // because no firmware version can be relied on.
             utsGrids.Tabs["MeterActions"].Visible = unit == null || unit.MySite.SiteConnectionState != SiteConnectionState.Connected || unit.MySite.ArcPlus.FirmwareVersion >= ArcSite.Version3;
             utsGrids.Tabs["StatusActions"].Visible = unit == null || unit.MySite.SiteConnectionState != SiteConnectionState.Connected || unit.MySite.ArcPlus.FirmwareVersion >= ArcSite.Version3;
-            utsGrids.Tabs["MeterAlarmActions"].Visible = unit == null || unit.MySite.SiteConnectionState != SiteConnectionState.Connected || unit.MySite.ArcPlus.FirmwareVersion >= new Version(5, 0, 10, 0);
+            utsGrids.Tabs["MeterAlarmActions"].Visible = unit == null || unit.MySite.SiteConnectionState != SiteConnectionState.Connected || unit.MySite.ArcPlus.FirmwareVersion >= ArcPlusUnit.AlarmActionsVersion;
 
             // BeginUpdate and EndUpdate bracket the rebuild so the grid repaints once rather than
             // once for every row added.

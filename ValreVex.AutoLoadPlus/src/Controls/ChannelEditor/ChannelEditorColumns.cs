@@ -482,7 +482,7 @@ namespace ValreVex.AutoLoadPlus.Controls.ChannelEditor
    /// <typeparam name="TCommandChannel">The type of Command channel containing the Command Label</typeparam>
    class CommandLabelColumn<TCommandChannel> : ExternalEditorColumnBase<TCommandChannel, string> where TCommandChannel : class
    {
-      #region Contructors
+      #region Constructors
 
       public CommandLabelColumn(string columnKey, ReadValueHandler<TCommandChannel> readValueHandler, UpdateHandler<TCommandChannel, string> updateHandler, params string[] tabs)
          : base(columnKey, readValueHandler, updateHandler, tabs)
