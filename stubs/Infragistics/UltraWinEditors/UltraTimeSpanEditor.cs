@@ -5,23 +5,25 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 
+namespace Infragistics.Win
+{
+    /// <summary>
+    /// Why an entry was refused.
+    /// </summary>
+    public enum TimeSpanEditorInvalidValueReason
+    {
+        CouldNotParse,
+        LessThanMin,
+        GreaterThanMax
+    }
+}
+
 namespace Infragistics.Win.UltraWinEditors
 {
     /// <summary>
     /// Handles ValidationError.
     /// </summary>
     public delegate void TimeSpanEditorValidationErrorHandler(object sender, TimeSpanEditorValidationErrorEventArgs e);
-
-    /// <summary>
-    /// Why an entry was refused. ExceedsMaximumValue and MaxValueViolation are the same reason.
-    /// </summary>
-    public enum TimeSpanEditorInvalidValueReason
-    {
-        InvalidValue,
-        MinValueViolation,
-        MaxValueViolation,
-        ExceedsMaximumValue = MaxValueViolation
-    }
 
     /// <summary>
     /// A refused entry; a handler usually sets PromptUser to false and puts a value in range.
@@ -125,7 +127,7 @@ namespace Infragistics.Win.UltraWinEditors
                 double number;
                 if (!double.TryParse(part, NumberStyles.Float, CultureInfo.InvariantCulture, out number) || number < 0)
                 {
-                    return TimeSpanEditorInvalidValueReason.InvalidValue;
+                    return TimeSpanEditorInvalidValueReason.CouldNotParse;
                 }
 
                 seconds = (seconds * 60) + number;
@@ -134,10 +136,10 @@ namespace Infragistics.Win.UltraWinEditors
             entered = TimeSpan.FromSeconds(Math.Min(seconds, TimeSpan.MaxValue.TotalSeconds - 1));
             if (entered < MinValue)
             {
-                return TimeSpanEditorInvalidValueReason.MinValueViolation;
+                return TimeSpanEditorInvalidValueReason.LessThanMin;
             }
 
-            return entered > MaxValue ? TimeSpanEditorInvalidValueReason.MaxValueViolation : (TimeSpanEditorInvalidValueReason?)null;
+            return entered > MaxValue ? TimeSpanEditorInvalidValueReason.GreaterThanMax : (TimeSpanEditorInvalidValueReason?)null;
         }
     }
 }

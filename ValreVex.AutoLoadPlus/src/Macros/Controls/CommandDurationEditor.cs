@@ -168,7 +168,7 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
             e.PromptUser = false;
             switch ( e.Reason )
             {
-                case TimeSpanEditorInvalidValueReason.ExceedsMaximumValue:
+                case TimeSpanEditorInvalidValueReason.GreaterThanMax:
                     this.tseValue.Value = this.tseValue.MaxValue;
                     break;
                 default:

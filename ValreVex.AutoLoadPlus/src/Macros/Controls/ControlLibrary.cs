@@ -79,7 +79,7 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
             e.PromptUser = false;
             switch (e.Reason)
             {
-                case TimeSpanEditorInvalidValueReason.MaxValueViolation:
+                case TimeSpanEditorInvalidValueReason.GreaterThanMax:
                     this.tseValue.Value = this.tseValue.MaxValue;
                     break;
                 default:
