@@ -10,7 +10,7 @@ namespace ValreVex.AutoLoadPlus.Arc16
         public bool UseDtmf { get; private set; }
         public bool DialOnAlarm { get; private set; }
         public bool AnswerCalls { get; private set; }
-        public Int32 NumerOfRings { get; private set; }
+        public Int32 NumberOfRings { get; private set; }
         public EsiPhrase SignOnMessage { get; private set; }
         public string MasterPassword { get; private set; }
         public string UserPassword { get; private set; }
@@ -22,7 +22,7 @@ namespace ValreVex.AutoLoadPlus.Arc16
             this.UseDtmf = reader.GetBoolean(2, 7);
             this.DialOnAlarm = reader.GetBoolean(118, 7);
             this.AnswerCalls = reader.GetBoolean(119, 0);
-            this.NumerOfRings = reader.GetByte(4, 1);
+            this.NumberOfRings = reader.GetByte(4, 1);
             this.SignOnMessage = reader.GetEsiPhrase(121, 2, 16);
             this.MasterPassword = reader.GetString(120, 0, 4);
             this.UserPassword = reader.GetString(120, 6, 4);
@@ -39,7 +39,7 @@ namespace ValreVex.AutoLoadPlus.Arc16
                 unit.EsiSettings.ToneDial = this.UseDtmf;
                 unit.EsiSettings.CallOnAlarms = this.DialOnAlarm;
                 unit.EsiSettings.Answer = this.AnswerCalls;
-                unit.EsiSettings.RingCount = (byte)this.NumerOfRings;
+                unit.EsiSettings.RingCount = (byte)this.NumberOfRings;
                 unit.EsiSettings.MasterPin = this.MasterPassword;
                 unit.EsiSettings.UserPin = this.UserPassword;
                 unit.EsiSettings.WelcomeMessage = this.SignOnMessage;

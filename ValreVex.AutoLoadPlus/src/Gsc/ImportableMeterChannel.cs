@@ -74,7 +74,7 @@ namespace ValreVex.AutoLoadPlus.Gsc
             return (Settings.SecondLowerLimit.AlarmConfiguration.Severity != AlarmSeverity.None)
                     || (Settings.FirstLowerLimit.AlarmConfiguration.Severity != AlarmSeverity.None)
                     || (Settings.FirstUpperLimit.AlarmConfiguration.Severity != AlarmSeverity.None)
-                    || ((UInt32)Settings.SecondUpperLimit.AlarmConfiguration.Severity != (UInt32)AlarmSeverity.None);
+                    || (Settings.SecondUpperLimit.AlarmConfiguration.Severity != AlarmSeverity.None);
         }
 
         /// <summary>

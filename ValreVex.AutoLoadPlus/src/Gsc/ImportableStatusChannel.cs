@@ -24,35 +24,35 @@ namespace ValreVex.AutoLoadPlus.Gsc
             ArcPlusStatusChannel targetChannel = target.StatusChannels[channel] as ArcPlusStatusChannel;
 
             // LowIsOff decides which legacy condition, A or B, maps to the off state.
-            StatusCondition offChannel, onChannel;
+            StatusCondition offCondition, onCondition;
             if (LowIsOff)
             {
-                offChannel = Settings.A;
-                onChannel = Settings.B;
+                offCondition = Settings.A;
+                onCondition = Settings.B;
             }
             else
             {
-                offChannel = Settings.B;
-                onChannel = Settings.A;
+                offCondition = Settings.B;
+                onCondition = Settings.A;
             }
 
-            targetChannel.LabelOff = offChannel.Label;
-            targetChannel.LabelOn = onChannel.Label;
+            targetChannel.LabelOff = offCondition.Label;
+            targetChannel.LabelOn = onCondition.Label;
 
             // The on condition is checked first, so if both conditions alarm, only OnToOff is kept
             // along with its delay and severity.
-            if (onChannel.AlarmConfiguration.Severity != AlarmSeverity.None)
+            if (onCondition.AlarmConfiguration.Severity != AlarmSeverity.None)
             {
                 // OnToOff alarms
-                SetAlarmBehavior(targetChannel, onChannel.AlarmConfiguration);
+                SetAlarmBehavior(targetChannel, onCondition.AlarmConfiguration);
                 targetChannel.AlarmBehavior = StatusAlarmBehavior.OnToOffAlarm;
                 return;
             }
 
-            if (offChannel.AlarmConfiguration.Severity != AlarmSeverity.None)
+            if (offCondition.AlarmConfiguration.Severity != AlarmSeverity.None)
             {
                 // OffToOn alarms
-                SetAlarmBehavior(targetChannel, offChannel.AlarmConfiguration);
+                SetAlarmBehavior(targetChannel, offCondition.AlarmConfiguration);
                 targetChannel.AlarmBehavior = StatusAlarmBehavior.OffToOnAlarm;
                 return;
             }

@@ -181,7 +181,7 @@ namespace ValreVex.AutoLoadPlus.Macros
                 // example, names "A", "", "", "B" list as A, (empty), B.
                 if (!isEmpty || !emptyMacroAdded || Properties.Settings.Default.ShowAllBlankMacros)
                 {
-                    lstMacros.Items.Add(new MacroListItem((ArcPlusMacro)macro));
+                    lstMacros.Items.Add(new MacroListItem(macro));
                     if (isEmpty)
                         emptyMacroAdded = true;
                 }

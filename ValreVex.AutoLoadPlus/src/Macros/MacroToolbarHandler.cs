@@ -83,13 +83,13 @@ namespace ValreVex.AutoLoadPlus.Macros
 		{
 			using (var frm = new T())
 			{
-				var mv = frm as IHasMinimumVersion;
+				var versioned = frm as IHasMinimumVersion;
 				// Dialogs that do not implement IHasMinimumVersion open for any firmware version.
 				// The check runs before LoadSettings, so a refused dialog never reads from the
 				// unit.
-				if (mv != null && MyForm.MyUnit.FirmwareVersion < mv.MinimumVersion)
+				if (versioned != null && MyForm.MyUnit.FirmwareVersion < versioned.MinimumVersion)
 				{
-					MessageBox.Show(MyForm, $"This feature requires firmware version {mv.MinimumVersion} or newer. The selected site is running version {MyForm.MyUnit.FirmwareVersion}.", frm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(MyForm, $"This feature requires firmware version {versioned.MinimumVersion} or newer. The selected site is running version {MyForm.MyUnit.FirmwareVersion}.", frm.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
 				frm.MainForm = MyForm.MainForm;

@@ -126,8 +126,8 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
         /// <summary>
         /// Initializes PlusXChannelException
         /// </summary>
-        /// <param name="str">The message to show with the exception</param>
-        public PlusXChannelException(string str) : base(str) { }
+        /// <param name="message">The message to show with the exception</param>
+        public PlusXChannelException(string message) : base(message) { }
     }
 
     /// <summary>

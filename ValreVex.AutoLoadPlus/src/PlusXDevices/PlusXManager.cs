@@ -68,17 +68,17 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
         /// </summary>
         static ISupportsPlusX GetDuplicateChannel<T>(int deviceId, int channelNumber, ISupportsPlusX target, ChannelCollection<T> channels) where T : class, IChannel
         {
-            ISupportsPlusX modifiedChannel = null;
+            ISupportsPlusX duplicateChannel = null;
             foreach (T channel in channels)
             {
                 ISupportsPlusX supportsPlusX = (ISupportsPlusX)channel;
                 if (supportsPlusX != target && supportsPlusX.PlusXInUse && supportsPlusX.PlusXDeviceId == deviceId && supportsPlusX.PlusXDeviceChannel == channelNumber)
                 {
-                    modifiedChannel = supportsPlusX;
+                    duplicateChannel = supportsPlusX;
                     break;
                 }
             }
-            return modifiedChannel;
+            return duplicateChannel;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
         public string Units { get; private set; }
         public int DecimalPlaces { get; private set; }
 
-        public PlusXMeterChannel(String Path, IXPathNavigable xml)
+        public PlusXMeterChannel(String path, IXPathNavigable xml)
             : base(xml)
         {
             Label = XmlProcessor.ReadValue(xml, "Label", "").Trim();
@@ -28,26 +28,26 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
 
             if (Label.Length > 20)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Meter label exceeds 20 characters.  Truncating from \"" + Label + "\" to \"" + Label.Substring(0, 20) + "\".", "Meter Label too long", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Meter label exceeds 20 characters.  Truncating from \"" + Label + "\" to \"" + Label.Substring(0, 20) + "\".", "Meter Label too long", MessageBoxButtons.OK);
                 Label = Label.Substring(0, 20);
             }
 
             if (Units.Length > 4)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Meter units label exceeds 4 characters.  Truncating from \"" + Units + "\" to \"" + Units.Substring(0, 4) + "\".", "Meter Units too long", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Meter units label exceeds 4 characters.  Truncating from \"" + Units + "\" to \"" + Units.Substring(0, 4) + "\".", "Meter Units too long", MessageBoxButtons.OK);
                 Units = Units.Substring(0, 4);
             }
 
             // Out-of-range decimal places are clamped, so -2 becomes 0 and 7 becomes 4.
             if (this.DecimalPlaces < 0)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Meter decimal place is less than 0.  Setting the decimal place to 0.", "Meter Decimal Place invalid", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Meter decimal place is less than 0.  Setting the decimal place to 0.", "Meter Decimal Place invalid", MessageBoxButtons.OK);
                 this.DecimalPlaces = 0;
             }
 
             if (this.DecimalPlaces > 4)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Meter decimal place is greater than 4.  Setting the decimal place to 4.", "Meter Decimal Place invalid", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Meter decimal place is greater than 4.  Setting the decimal place to 4.", "Meter Decimal Place invalid", MessageBoxButtons.OK);
                 this.DecimalPlaces = 4;
             }
         }

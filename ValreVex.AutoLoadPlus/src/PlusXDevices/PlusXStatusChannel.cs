@@ -17,7 +17,7 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
         public string OnLabel { get; private set; }
         public string OffLabel { get; private set; }
 
-        public PlusXStatusChannel(String Path, IXPathNavigable xml)
+        public PlusXStatusChannel(String path, IXPathNavigable xml)
             : base(xml)
         {
             OnLabel = XmlProcessor.ReadValue(xml, "OnLabel", "").Trim();
@@ -25,13 +25,13 @@ namespace ValreVex.AutoLoadPlus.PlusXDevices
 
             if (OnLabel.Length > 20)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Status On label exceeds 20 characters.  Truncating from \"" + OnLabel + "\" to \"" + OnLabel.Substring(0, 20) + "\".", "Status On Label too long", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Status On label exceeds 20 characters.  Truncating from \"" + OnLabel + "\" to \"" + OnLabel.Substring(0, 20) + "\".", "Status On Label too long", MessageBoxButtons.OK);
                 OnLabel = OnLabel.Substring(0, 20);
             }
 
             if (OffLabel.Length > 20)
             {
-                MessageBox.Show("File:" + Path + Environment.NewLine + " Status Off label exceeds 20 characters.  Truncating from \"" + OffLabel + "\" to \"" + OffLabel.Substring(0, 20) + "\".", "Status Off Label too long", MessageBoxButtons.OK);
+                MessageBox.Show("File:" + path + Environment.NewLine + " Status Off label exceeds 20 characters.  Truncating from \"" + OffLabel + "\" to \"" + OffLabel.Substring(0, 20) + "\".", "Status Off Label too long", MessageBoxButtons.OK);
                 OffLabel = OffLabel.Substring(0, 20);
             }
         }

@@ -37,7 +37,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             Delete
         }
 
-        private ArcSite m_MyArcUnit;
+        private ArcSite m_site;
         private bool m_SaveToAll;
         private ThreadSafeCollection<IRemoteControlSite>  m_Sites;
 
@@ -130,7 +130,7 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
             {
                 AppSettings.currentProject.SaveAs(AppSettings.currentProject.folderPath, false);
                 AppSettings.currentProject.data.Clean(AppSettings.currentProject.customSpeechDataFileName, AppSettings.currentProject.index, AppSettings.currentProject.words);                               
-                UploadCustomVocabularyToSite(AppSettings.currentProject.folderPath, this.m_MyArcUnit);
+                UploadCustomVocabularyToSite(AppSettings.currentProject.folderPath, this.m_site);
             }
             catch (Exception ex)
             {
@@ -347,16 +347,16 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
         internal void DownloadCustomSpeech( ArcUnit arcUnit )        
         {
             // The site is remembered so that SaveSettings can upload back to the same unit.
-            this.m_MyArcUnit = arcUnit.MySite;
+            this.m_site = arcUnit.MySite;
 
-            SpeechDownload forDownload = new SpeechDownload(arcUnit.MySite);
-            using (ProgressDialog dialog = new ProgressDialog("Downloading Custom Vocabulary", forDownload))
+            SpeechDownload download = new SpeechDownload(arcUnit.MySite);
+            using (ProgressDialog dialog = new ProgressDialog("Downloading Custom Vocabulary", download))
             {
                 // If the download dialog is cancelled or fails, the current project is left as it was.
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     Models.Project newProject = new Models.Project();
-                    if (newProject.Open(forDownload.SelectedPath))
+                    if (newProject.Open(download.SelectedPath))
                     {
                         AppSettings.currentProject = newProject;
                         AppSettings.currentProjectFolder = newProject.folderPath;

@@ -39,14 +39,14 @@ namespace ValreVex.AutoLoadPlus.SpeechEditor
                     m_site.ArcPlus.ArcData.ResetData(new Pid(PidParameter.CustomVocabSignature));
                     m_site.ArcPlus.ArcData.PollUninitialized(m_site.Connection, ArcUnitNumber.COMMAND);
                     m_site.Connection.FlushQueue();
-                    DateTime timeout = DateTime.Now;
+                    DateTime startTime = DateTime.Now;
                     bool timedOut = false;
                     // Waits up to 20 seconds, checking every 10 ms, for the unit to report the
                     // signature.
                     while (m_site.ArcPlus.ArcData.Uninitialized)
                     {
                         Thread.Sleep(10); // Wait 10 milliseconds.
-                        if (DateTime.Now - timeout > new TimeSpan(0, 0, 20))
+                        if (DateTime.Now - startTime > new TimeSpan(0, 0, 20))
                         {
                             timedOut = true;
                             break;

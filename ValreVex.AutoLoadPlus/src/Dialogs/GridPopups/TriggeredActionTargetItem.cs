@@ -100,11 +100,11 @@ namespace ValreVex.AutoLoadPlus.Dialogs.GridPopups
         /// Unlike the other builders, timers are not filtered: every timer channel is listed, even
         /// one with an empty or null name, which then shows as a blank entry.
         /// </summary>
-        internal static object[] CreateTimerItems(ArcPlusUnit m_unit)
+        internal static object[] CreateTimerItems(ArcPlusUnit unit)
         {
             List<TriggeredActionTargetItem> items = new List<TriggeredActionTargetItem>();
 
-            foreach (var timerChannel in m_unit.TimerChannels)
+            foreach (var timerChannel in unit.TimerChannels)
             {
                 items.Add(new TriggeredActionTargetItem(timerChannel.ChannelNumber, timerChannel.Name));
             }

@@ -114,8 +114,8 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
                 values.Add(unit.Alias);
                 values.Add(PidParameter.Status);
                 values.Add((ushort)(row + 1));
-                values.Add(1);
-                values.Add(0);
+                values.Add((int)LedColor.Red);
+                values.Add((int)LedColor.Off);
                 this.udsLeds.Rows.Add(values.ToArray());
             }
         }

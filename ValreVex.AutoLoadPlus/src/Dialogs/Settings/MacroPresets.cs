@@ -39,20 +39,20 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
 			{
 				// Unnamed macros are shown one-based: MacroNumber 0 displays as "Macro 1", while
 				// the stored value stays 0.
-				string displayText = string.IsNullOrEmpty(macro.Name) ? string.Format("Macro {0}", (object) (macro.MacroNumber + 1)) : macro.Name;
+				string displayText = string.IsNullOrEmpty(macro.Name) ? string.Format("Macro {0}", macro.MacroNumber + 1) : macro.Name;
 				grdMacroPresets.DisplayLayout.ValueLists["Macros"].ValueListItems.Add(macro.MacroNumber, displayText);
 			}
 
 			// BeginUpdate holds grid repainting until all rows are added.
 			grdMacroPresets.BeginUpdate();
-			foreach (EsiMacroPreset dto in unit.EsiSettings.MacroPresets)
+			foreach (EsiMacroPreset preset in unit.EsiSettings.MacroPresets)
 			{
 				// Column order must match the data source band: Preset first, then Macro. The
 				// Macro value is the macro number, which the "Macros" value list maps to its
 				// display text.
 				object[] newRow = {
-				                  	dto.ListIndex + 601,
-				                  	(int) dto.Value
+				                  	preset.ListIndex + 601,
+				                  	(int) preset.Value
 				                  };
 				udsMacroPresets.Rows.Add(newRow);
 			}

@@ -34,9 +34,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
                 // devices; the rest are left off the list and are treated as free.
                 if (!string.IsNullOrEmpty(device.Name) && !SnmpAsManagerSettings.ContainsControlCharacters(device.Name))
                 {
-                    var listItem = new SnmpDeviceListItem(device);
-                    
-                    lvwDevices.Items.Add(listItem);
+                    lvwDevices.Items.Add(new SnmpDeviceListItem(device));
                 }
             }
 

@@ -190,9 +190,9 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings
             indexes.Sort();
 
             int free = 0;
-            foreach (int item in indexes)
+            foreach (int index in indexes)
             {
-                if (item != free)
+                if (index != free)
                     break;
                 free++;
             }

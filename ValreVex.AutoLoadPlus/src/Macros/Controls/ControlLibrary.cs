@@ -159,8 +159,7 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
         {
             var parameter = (IMacroParameterValue<TypedValue>)this.MyParameter;
 
-            var value = parameter.Value;
-            this.typedValueGeneralEditor1.Value = value;
+            this.typedValueGeneralEditor1.Value = parameter.Value;
         }
 
         public void WriteParameter()

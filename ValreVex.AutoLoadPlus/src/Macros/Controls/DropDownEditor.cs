@@ -332,7 +332,7 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
 
         private static void WriteAlarmNotificationList(IMacroParameter parameter, ComboBox control)
         {
-            ((IMacroParameterValue<byte>)parameter).Value = (byte)((IAlarmNotificationList)control.SelectedItem).ListNumber;
+            ((IMacroParameterValue<byte>)parameter).Value = ((IAlarmNotificationList)control.SelectedItem).ListNumber;
         }
 
         private static object[] LoadEnumerationStrings(IMacroParameter parameter)

@@ -183,11 +183,11 @@ namespace ValreVex.AutoLoadPlus.Macros.Controls
 
             if (parameter.MyCommand.GetUnit() is IUnit unit && unit.MeterChannels != null)
             {
-                IMacroParameterValue<byte> parameter1 = parameter.MyCommand.FindParameter(ParameterType.Meter) as IMacroParameterValue<byte>;
+                IMacroParameterValue<byte> meterParameter = parameter.MyCommand.FindParameter(ParameterType.Meter) as IMacroParameterValue<byte>;
 
-                if ((parameter1 != null) && (parameter1.Value >= 0) && (parameter1.Value < unit.MeterChannels.Count))
+                if ((meterParameter != null) && (meterParameter.Value >= 0) && (meterParameter.Value < unit.MeterChannels.Count))
                 {
-                    decimalPlaces = unit.MeterChannels[parameter1.Value].DecimalPlaces;
+                    decimalPlaces = unit.MeterChannels[meterParameter.Value].DecimalPlaces;
                 }
             }
 

@@ -91,12 +91,12 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
             }
             // Seeds the active MIB folder with the bundled standard MIBs from the relative "MIBs"
             // folder, never overwriting existing copies.
-            foreach (var s in defaultMibFiles)
+            foreach (var mibFile in defaultMibFiles)
             {
                 try
                 {
-                    var path = Path.Combine("MIBs", s);
-                    var dest = Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], s);
+                    var path = Path.Combine("MIBs", mibFile);
+                    var dest = Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], mibFile);
                     if (!File.Exists(dest) && File.Exists(path))
                         File.Copy(path, dest);
                 }
@@ -177,10 +177,9 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
                 }
                 catch (FileNotFoundException) { }
                 List<string> lines = new List<string>();
-                foreach (KeyValuePair<Tuple<int, int>, string> k in m_dict)
+                foreach (KeyValuePair<Tuple<int, int>, string> entry in m_dict)
                 {
-                    var line = $"{k.Key.Item1},{k.Key.Item2},{k.Value}";
-                    lines.Add(line);
+                    lines.Add($"{entry.Key.Item1},{entry.Key.Item2},{entry.Value}");
                 }
                 // Save errors are logged only; the in-memory map keeps the new value either way.
                 File.WriteAllLines(Path.Combine(m_Path, Filename), lines);

@@ -153,7 +153,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
         private string m_SpecificTrapName;
         Mibbrowser LoadRequiredMibs()
         {
-            Mibbrowser b = new Mibbrowser();
+            Mibbrowser browser = new Mibbrowser();
             try
             {
                 // The MIB mapped to this device loads first, and then every file in the MIBs
@@ -162,7 +162,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
                 string utilityMibFilename = MainForm.SnmpDeviceToMib.Get(m_unit.Alias, SnmpDeviceIndex);
                 try
                 {
-                    b.LoadMib(Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], utilityMibFilename));
+                    browser.LoadMib(Path.Combine(Paths.UserFolders[AutoLoadUserFolder.Mibs], utilityMibFilename));
                 }
                 catch (Exception)
                 {
@@ -172,7 +172,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
                 {
                     try
                     {
-                        b.LoadMib(path);
+                        browser.LoadMib(path);
                     }
                     catch (Exception)
                     {
@@ -183,7 +183,7 @@ namespace ValreVex.AutoLoadPlus.Dialogs.Settings.SnmpTraps
             {
             }
             // Returned even if loading failed, so callers may get a browser with no MIBs loaded.
-            return b;
+            return browser;
         }
 
         internal void UpdateDisplay()
