@@ -513,7 +513,7 @@ namespace ValreVex.AutoLoadPlus.Macros
             MacroEditor_Toolbar.Settings.AllowDockRight = Infragistics.Win.DefaultableBoolean.False;
             MacroEditor_Toolbar.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
             MacroEditor_Toolbar.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
-            MacroEditor_Toolbar.Settings.GrabHandleStyle = Infragistics.Win.UltraWinToolbars.GrabHandleStyle.Hidden;
+            MacroEditor_Toolbar.Settings.GrabHandleStyle = Infragistics.Win.UltraWinToolbars.GrabHandleStyle.None;
             MacroEditor_Toolbar.Text = "MainMenu";
             MacroEditor_TB_MacroToolbar.DockedColumn = 0;
             MacroEditor_TB_MacroToolbar.DockedRow = 1;
@@ -537,7 +537,7 @@ namespace ValreVex.AutoLoadPlus.Macros
             MacroEditor_TB_MacroToolbar.Settings.AllowFloating = Infragistics.Win.DefaultableBoolean.False;
             MacroEditor_TB_MacroToolbar.Settings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
             MacroEditor_TB_MacroToolbar.Settings.FillEntireRow = Infragistics.Win.DefaultableBoolean.True;
-            MacroEditor_TB_MacroToolbar.Settings.GrabHandleStyle = Infragistics.Win.UltraWinToolbars.GrabHandleStyle.Hidden;
+            MacroEditor_TB_MacroToolbar.Settings.GrabHandleStyle = Infragistics.Win.UltraWinToolbars.GrabHandleStyle.None;
             MacroEditor_TB_MacroToolbar.Text = "MainToolbar";
             this.utmMacroEditor.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
             MacroEditor_Toolbar,

@@ -354,8 +354,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// </summary>
     public enum GrabHandleStyle
     {
-        None,
-        Hidden
+        None
     }
 
     /// <summary>
