@@ -62,8 +62,8 @@ namespace ValreVex.AutoLoadPlus.Macros
         public event EventHandler LineChanged;
 
         /// <summary>
-        /// Fills the command choices. The stand-in's command table is the same for every firmware
-        /// version, so every command is offered.
+        /// Fills the command choices. The command table is the same for every firmware version, so
+        /// every command is offered.
         /// </summary>
         public void InitializeCommandList(Version firmwareVersion)
         {
